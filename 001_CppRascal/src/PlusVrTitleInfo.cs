@@ -1,0 +1,45 @@
+using System;
+
+namespace CppRascal
+{
+    #region RascalPlayerの公開メソッド(パブリックメソッド）
+    /// <summary>
+    /// PVRタイトル情報
+    /// </summary>
+    public class PlusVrTitleInfo
+    {
+        // タイトル番号
+        public uint titleIndex_;
+        // タイトル文字列情報
+        public PlusVrTitleStringInfo titleInfo_;
+        // タイトルボタン(オフ時)のビットマップ名
+        public string titleButtonFaceBitmap_;
+        // タイトルボタン(オン時)のビットマップ名
+        public string titleButtonMackBitmap_;
+
+        public uint playTime_;
+        public ValueType recordStartTime_;
+        public ValueType recordEndTime_;
+
+        /// <summary>
+        /// Only the index, title info, bitmap names and play time are copied. Both record times
+        /// keep this instance's values.
+        /// </summary>
+        public virtual PlusVrTitleInfo Assign(PlusVrTitleInfo hoge)
+        {
+            // 自己代入チェック
+            if (this != hoge)
+            {
+                titleIndex_ = hoge.titleIndex_;
+                // titleInfo_ is never set in this class, so it must be assigned before this call
+                // or it throws.
+                titleInfo_.Assign(hoge.titleInfo_);
+                titleButtonFaceBitmap_ = hoge.titleButtonFaceBitmap_;
+                titleButtonMackBitmap_ = hoge.titleButtonMackBitmap_;
+                playTime_ = hoge.playTime_;
+            }
+            return this;
+        }
+    }
+    #endregion
+}

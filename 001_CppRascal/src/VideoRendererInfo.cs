@@ -1,0 +1,57 @@
+using System;
+
+namespace CppRascal
+{
+	/// <summary>
+	/// Management class of video renderer object information
+	/// </summary>
+	public class VideoRendererInfo
+	{
+		/// <summary>
+		/// Video renderer type
+		/// </summary>
+		public VideoRendererType videoRendererType_ = VideoRendererType.Dummy;
+		/// <summary>
+		/// Renderer object pointer.
+		/// </summary>
+		public IntPtr	renderer_ = IntPtr.Zero;
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="info">The initial value</param>
+		internal unsafe VideoRendererInfo(SVIDEO_RENDERER_INFO* info)
+		{ 
+			//取得
+			videoRendererType_ = (VideoRendererType)(*(int *)info);
+			// The pointer is read as a 32-bit int, so only the low 32 bits of an address are kept.
+			IntPtr rendererPointer = new IntPtr(*(int *)((IntPtr)info + sizeof(int)));
+			renderer_ = rendererPointer;
+		} // コンストラクタ
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		public VideoRendererInfo()
+		{
+		} // コンストラクタ
+
+
+		/// <summary>
+		/// A dynamic assignment, the assignment of the target value
+		/// </summary>
+		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
+		internal virtual VideoRendererInfo Assign(VideoRendererInfo hoge)
+		{
+			// Copying shares the same native renderer pointer; neither instance owns it
+			// exclusively.
+			if(this != hoge)
+			{
+				videoRendererType_ = hoge.videoRendererType_;
+				renderer_ = hoge.renderer_;
+			} //if(this != hoge)
+
+			return(this);
+		} // Assign
+	} // CppRascal.VideoRendererInfo
+} // CppRascal

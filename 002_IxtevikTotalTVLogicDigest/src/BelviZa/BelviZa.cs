@@ -1,0 +1,65 @@
+using System;
+
+namespace Ixtevik.TotalTV.Logic.Digest.BelviZa
+{
+    public class IntervalDetector
+    {
+        public IntervalDetector()
+        {
+        }
+    }
+
+    public partial class SetOutputFileMessage : PlugInMessageBase
+    {
+        String outputFileName_;
+
+        public SetOutputFileMessage(String outputFileName)
+        {
+            this.outputFileName_ = outputFileName;
+        }
+    }
+
+    public class DigestDetectorInput
+    {
+        internal string videoFilePath_;
+        internal string audioFilePath_;
+        internal DigestGenre genre_;
+        internal uint    playTime_;
+
+        public DigestDetectorInput(string videoFilePath, string audioFilePath, byte genreLevel1, byte genreLevel2, uint playTime)
+        {
+            this.videoFilePath_ = videoFilePath;
+            this.audioFilePath_ = audioFilePath;
+            // Only level-1 genre 0x01 becomes Sports. genreLevel2 is ignored. For example (0x01,
+            // 0x05) gives Sports, and (0x02, 0x01) gives Etc.
+            DigestGenre t = (0x01 == genreLevel1) ? DigestGenre.Sports : DigestGenre.Etc;
+            this.genre_ = t;
+            this.playTime_ = playTime;
+        }
+
+        /// <summary>
+        /// Same mapping as the constructor: level 1 decides the result, and level 2 has no effect.
+        /// </summary>
+        private static DigestGenre Convert2DetectorGenre(byte genreLevel1, byte genreLevel2)
+        {
+            int t = (0x01 == genreLevel1) ? (int)DigestGenre.Sports : (int)DigestGenre.Etc;
+            return (DigestGenre)t;
+        }
+    }
+
+    public class DigestRange
+    {
+        public uint begin_;
+        public uint end_;
+
+        /// <summary>
+        /// rangeNative must be non-null. Both bounds are copied, so the object outlives the native
+        /// range.
+        /// </summary>
+        unsafe internal DigestRange(DigestPlayRange* rangeNative)
+        {
+            begin_ = (uint)rangeNative->begin_;
+            end_   = (uint)rangeNative->end_;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+public class ixtevik_atw {
+    private unsafe ixtevik_ug* nativeObject;
+    public unsafe ixtevik_atw() {
+        ixtevik_ug* memory = (ixtevik_ug*)Module1.b(12u);
+        bool constructed = false;
+        ixtevik_ug* instance;
+        try {
+            if (memory != null) {
+                instance = Module1.b(memory);
+            } else {
+                instance = null;
+            }
+            constructed = true;
+        } finally {
+            // Only when the native build throws: frees the 12-byte block so it does not leak.
+            if (!constructed) {
+                Module1.b((void*)memory);
+            }
+        }
+        nativeObject = instance;
+    }
+    public void Dispose() {
+        // Suppressed first so the runtime won't finalize again after this explicit cleanup.
+        System.GC.SuppressFinalize((object)this);
+        typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+    }
+}
