@@ -28,7 +28,7 @@ namespace Ixtevik.Install.Install
         /// <returns>インストールされているかどうか</returns>
         public override bool ExistOtherProduct()
         {
-            ProductVersion version = VersionChecker.GetAnalogDrvVersion();
+            ProductVersion version = VersionChecker.GetAnalogDriverVersion();
             if (version == null)
             {
                 return false;
@@ -49,7 +49,7 @@ namespace Ixtevik.Install.Install
         /// <returns>インストールされているかどうか</returns>
         public override bool ExistLatestVersion()
         {
-            ProductVersion version = VersionChecker.GetAnalogDrvVersion();
+            ProductVersion version = VersionChecker.GetAnalogDriverVersion();
             if (version == null)
             {
                 return false;
@@ -70,7 +70,7 @@ namespace Ixtevik.Install.Install
         /// <returns>インストールされているかどうか</returns>
         public override bool ExistEarlierVersion()
         {
-            ProductVersion version = VersionChecker.GetAnalogDrvVersion();
+            ProductVersion version = VersionChecker.GetAnalogDriverVersion();
             if (version == null)
             {
                 return false;

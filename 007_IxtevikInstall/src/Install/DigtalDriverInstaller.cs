@@ -28,7 +28,7 @@ namespace Ixtevik.Install.Install
         /// <returns>インストールされているかどうか</returns>
         public override bool ExistOtherProduct()
         {
-            ProductVersion version = VersionChecker.GetDigitalDrvVersion();
+            ProductVersion version = VersionChecker.GetDigitalDriverVersion();
             if (version == null)
             {
                 return false;
@@ -49,7 +49,7 @@ namespace Ixtevik.Install.Install
         /// <returns>インストールされているかどうか</returns>
         public override bool ExistLatestVersion()
         {
-            ProductVersion version = VersionChecker.GetDigitalDrvVersion();
+            ProductVersion version = VersionChecker.GetDigitalDriverVersion();
             if (version == null)
             {
                 return false;
@@ -71,7 +71,7 @@ namespace Ixtevik.Install.Install
         /// <returns>インストールされているかどうか</returns>
         public override bool ExistEarlierVersion()
         {
-            ProductVersion version = VersionChecker.GetDigitalDrvVersion();
+            ProductVersion version = VersionChecker.GetDigitalDriverVersion();
             if (version == null)
             {
                 return false;
