@@ -56,9 +56,11 @@ namespace Ixtevik.Install.Install
             }
 
             // An equal or newer installed driver means this step is skipped without error.
+            // A board reported as not active still counts as not latest, so the driver is installed
+            // again.
             if (version.CompareTo(ProductSettings.AnalogDrvVersion) >= 0)
             {
-                return true;
+                return BoardStatus == null || BoardStatus == Common.BoardStatus.Active;
             }
             return false;
         }

@@ -57,9 +57,11 @@ namespace Ixtevik.Install.Install
 
             // An equal or newer driver counts as latest; InstallManager then skips this driver
             // without error.
+            // A board reported as not active still counts as not latest, so the driver is installed
+            // again.
             if (version.CompareTo(ProductSettings.DigitalDrvVersion) >= 0)
             {
-                return true;
+                return BoardStatus == null || BoardStatus == Common.BoardStatus.Active;
             }
             return false;
         }
