@@ -10,6 +10,15 @@ namespace Ixtevik.TotalTV.Logic.Digest
         AnalyzerPosition position_;
 
         /// <summary>
+        /// Takes over the host's reference to the native filter; Dispose releases it.
+        /// </summary>
+        unsafe public IAnalyzerFilter(global::IAnalyzerFilter* iAnalyzer, AnalyzerPosition position)
+        {
+            iAnalyzer_ = iAnalyzer;
+            position_ = position;
+        }
+
+        /// <summary>
         /// Wraps the native interface pointer as a runtime COM object.
         /// </summary>
         unsafe public object GetPointer()
@@ -48,6 +57,15 @@ namespace Ixtevik.TotalTV.Logic.Digest
             Dispose(true);
             // Finalization is skipped because Dispose(true) has already released the resources.
             GC.SuppressFinalize(this);
+        }
+
+        unsafe protected virtual void Dispose(bool disposing)
+        {
+            if (iAnalyzer_ != null)
+            {
+                ((delegate* unmanaged[Stdcall]<global::IAnalyzerFilter*, uint>)iAnalyzer_->lpVtbl->Release)(iAnalyzer_);
+                iAnalyzer_ = null;
+            }
         }
     }
 }

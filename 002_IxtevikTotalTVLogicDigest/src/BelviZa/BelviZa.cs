@@ -17,6 +17,14 @@ namespace Ixtevik.TotalTV.Logic.Digest.BelviZa
         {
             this.outputFileName_ = outputFileName;
         }
+
+        unsafe public int SendMessage(global::IAnalyzerFilter* p0, Guid p1)
+        {
+            fixed (char* fileName = outputFileName_)
+            {
+                return ((delegate* unmanaged[Stdcall]<global::IAnalyzerFilter*, Guid*, char*, int>)p0->lpVtbl->SetPlugInOutputFile)(p0, &p1, fileName);
+            }
+        }
     }
 
     public class DigestDetectorInput

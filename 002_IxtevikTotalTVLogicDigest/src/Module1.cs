@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// The COM task allocator's free. pv is a 32-bit pointer, as in the 32-bit original.
+    /// </summary>
+    internal static void CoTaskMemFree(int pv)
+    {
+        Marshal.FreeCoTaskMem((IntPtr)pv);
+    }
+}
