@@ -7,5 +7,6 @@ static class Program
     static void Main()
     {
         DigestExample.Run();
+        MoveSDKExample.Run();
     }
 }

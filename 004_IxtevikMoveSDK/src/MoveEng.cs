@@ -18,6 +18,34 @@ namespace Ixtevik.MoveSDK
             Release();
         }
 
+        /// <summary>
+        /// Releases each SDK interface and the event handler once and clears them, so a second
+        /// call does nothing.
+        /// </summary>
+        private unsafe void Release()
+        {
+            if (m_pMoveSDK3 != null)
+            {
+                ((delegate* unmanaged[Stdcall]<IPxMoveSDK3*, uint>)m_pMoveSDK3->lpVtbl->Release)(m_pMoveSDK3);
+                m_pMoveSDK3 = null;
+            }
+            if (m_pMoveSDK2 != null)
+            {
+                ((delegate* unmanaged[Stdcall]<IPxMoveSDK2*, uint>)m_pMoveSDK2->lpVtbl->Release)(m_pMoveSDK2);
+                m_pMoveSDK2 = null;
+            }
+            if (m_pMoveSDK != null)
+            {
+                ((delegate* unmanaged[Stdcall]<IPxMoveSDK*, uint>)m_pMoveSDK->lpVtbl->Release)(m_pMoveSDK);
+                m_pMoveSDK = null;
+            }
+            if (m_pMoveEventHandler != null)
+            {
+                ((delegate* unmanaged[Stdcall]<CMoveEventHandler*, uint>)m_pMoveEventHandler->lpVtbl->Release)(m_pMoveEventHandler);
+                m_pMoveEventHandler = null;
+            }
+        }
+
         public event _OnMoveEventHandler OnEvent
         {
             [MethodImpl(MethodImplOptions.Synchronized)]

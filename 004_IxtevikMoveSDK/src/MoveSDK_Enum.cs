@@ -2,6 +2,13 @@ using System;
 
 namespace Ixtevik.MoveSDK
 {
+	// Burning event code
+	/// <summary>
+	/// Event ID of a progress notification (nEventID of _OnMoveEventHandler).
+	/// </summary>
+	public enum PX_BURNING_EVENT_CODE : int {
+	}
+
 	// Disk type
 	/// <summary>
 	/// Determines the type of optical disc.
