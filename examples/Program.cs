@@ -8,5 +8,6 @@ static class Program
     {
         DigestExample.Run();
         MoveSDKExample.Run();
+        StationEpgExample.Run();
     }
 }

@@ -12,8 +12,8 @@ public partial class EpgDataManager : IDisposable
 	private ReaderWriterLock syncLock;
 
 	/// <summary>
-	/// Builds settings, then a worker sharing them, then the worker's thread; the thread is created
-	/// here but not started.
+	/// Builds settings, then a worker sharing them, then the worker's thread, started here as a
+	/// background thread so that it never keeps the process alive.
 	/// </summary>
 	private EpgDataManager()
 	{
@@ -38,6 +38,8 @@ public partial class EpgDataManager : IDisposable
 			if (threadStart != null)
 			{
 				worker.WorkerThread = new Thread(threadStart);
+				worker.WorkerThread.IsBackground = true;
+				worker.WorkerThread.Start();
 			}
 		}
 		syncLock.ReleaseWriterLock();
@@ -46,6 +48,19 @@ public partial class EpgDataManager : IDisposable
 	private void Destroy()
 	{
 		i();
+	}
+
+	/// <summary>
+	/// Signals the worker to stop and waits for its thread to end.
+	/// </summary>
+	private void i()
+	{
+		Worker current = worker;
+		if (current != null)
+		{
+			current.StopEvent.Set();
+			current.WorkerThread.Join();
+		}
 	}
 
 	/// <summary>
@@ -80,6 +95,102 @@ public partial class EpgDataManager : IDisposable
 			if (current != null)
 			{
 				current.SetEnabledIds(Entry.EntryKind.Station, value);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Sent with each request to the EPG service.
+	/// </summary>
+	public string Identifier
+	{
+		get
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				return current.Identifier;
+			}
+			return null;
+		}
+		set
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				current.Identifier = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The proxy the requests go through; the system default when unset.
+	/// </summary>
+	public WebProxy Proxy
+	{
+		get
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				return current.Proxy;
+			}
+			return null;
+		}
+		set
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				current.Proxy = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Receives each EpgStatus of a refresh, on the worker thread.
+	/// </summary>
+	public StatusCallback Callback
+	{
+		get
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				return current.Callback;
+			}
+			return null;
+		}
+		set
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				current.Callback = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The EPG service address without its scheme; the worker asks it over http.
+	/// </summary>
+	public string RequestUrl
+	{
+		get
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				return current.RequestUrl;
+			}
+			return null;
+		}
+		set
+		{
+			EpgSettings current = settings;
+			if (current != null)
+			{
+				current.RequestUrl = value;
 			}
 		}
 	}
@@ -190,7 +301,7 @@ public partial class EpgDataManager : IDisposable
 
 		public EpgSettings()
 		{
-			// Default service address; no setter for it is shown.
+			// Default service address; RequestUrl sets another.
 			requestUrl = "epg.example/service/getepgdata";
 		}
 
@@ -215,6 +326,26 @@ public partial class EpgDataManager : IDisposable
 				if (value != null)
 				{
 					identifier = value;
+				}
+				entriesLock.ReleaseWriterLock();
+			}
+		}
+
+		public string RequestUrl
+		{
+			get
+			{
+				entriesLock.AcquireReaderLock(-1);
+				string result = requestUrl;
+				entriesLock.ReleaseReaderLock();
+				return result;
+			}
+			set
+			{
+				entriesLock.AcquireWriterLock(-1);
+				if (value != null)
+				{
+					requestUrl = value;
 				}
 				entriesLock.ReleaseWriterLock();
 			}
