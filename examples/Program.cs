@@ -6,6 +6,7 @@ static class Program
 {
     static void Main()
     {
+        CppRascalExample.Run();
         DigestExample.Run();
         MoveSDKExample.Run();
         StationEpgExample.Run();

@@ -27,7 +27,7 @@ namespace CppRascal
 			    volumeR_ = volumeR;
 			    default_ = *((int*)range + 1);
 			    range_ = new List<int>(136/4);
-			    Module1.db( range, range_ );
+			    Module1.CopySettingRange( range, range_ );
 		    }
 	    }
 	    /// <summary>

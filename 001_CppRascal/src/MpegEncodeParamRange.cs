@@ -86,8 +86,8 @@ namespace CppRascal
 
 			//リストの初期化
 			systemBitrate_ = new List<int>();
-			// The lists are created before RListToCs fills them, so each one holds exactly the
-			// entries reported for its range.
+			// The lists are created before CopySettingRange fills them, so each one holds exactly
+			// the entries reported for its range.
 			systemPeekBitrate_ = new List<int>();
 			gopSize_ = new List<int>();
 			isClosedGop_ = new List<int>();
@@ -101,26 +101,26 @@ namespace CppRascal
 			audioCrc_ = new List<int>();
 
 			//リストの設定
-			NativeConverter.RListToCs((SSETTING_RANGE*)hoge, systemBitrate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)hoge, systemBitrate_);
 			// Each setting range is 265 bytes long, so range n begins at n * 265; for example
 			// audioCrc is range 11, at 2915.
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 265), systemPeekBitrate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 265), systemPeekBitrate_);
 			// Every default value lives 4 bytes into its range; gopSize's range starts at 530, so
 			// its default is read at 534.
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 530), gopSize_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 530), gopSize_);
 			// The closed-GOP default is read as a full int and compared with 1, unlike the
 			// one-byte flag used in SMPEG_ENCODE_PARAMETERS.
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 795), isClosedGop_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 1060), videoMode_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 1325), videoXResolution_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 1590), videoYResolution_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 1855), audioFormat_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 2120), audioOutputMode_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 2385), audioBitrate_);
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 2650), audioSamplingRate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 795), isClosedGop_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1060), videoMode_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1325), videoXResolution_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1590), videoYResolution_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1855), audioFormat_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2120), audioOutputMode_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2385), audioBitrate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2650), audioSamplingRate_);
 			// Twelve ranges at 265 bytes each make 3180 bytes, the per-type stride that
 			// EncodeInformation relies on.
-			NativeConverter.RListToCs((SSETTING_RANGE*)((IntPtr)hoge + 2915), audioCrc_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2915), audioCrc_);
 		} // コンストラクタ
 
 		/// <summary>

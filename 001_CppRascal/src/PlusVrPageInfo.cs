@@ -77,9 +77,8 @@ namespace CppRascal
                     // offset n×16.
                     rectList.Add(new RascalRect((tagRECT*)tempNativeInfo + rectCount));
                 }
-                // The key is the count read from memory, not the loop counter, so two groups with
-                // the same count make Add throw an ArgumentException.
-                titleButtonRect_.Add(buttonCount, rectList);
+                // The key is the buttons per row, the loop counter, as the field's summary says.
+                titleButtonRect_.Add(maxButtonCount, rectList);
                 tempNativeInfo += 100;
             }
         }

@@ -39,6 +39,10 @@ namespace CppRascal
     {
 	    public byte transparency_;
 
+	    unsafe public RascalTransparencyColor(SDVD_PVR_COLOR* nativeColor) : base(nativeColor)
+	    {
+	    }
+
 	    /// <summary>
 	    /// Hides the base Assign instead of overriding it, so a call through a RascalColor
 	    /// reference skips copying transparency.

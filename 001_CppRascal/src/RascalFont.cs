@@ -65,12 +65,20 @@ namespace CppRascal
     
 
         /// <summary>
-        /// Width is taken from the native height, not from a native width field, so both hold the
-        /// same value after this constructor.
+        /// Numbers and flags start at zero and the name empty.
+        /// </summary>
+        public RascalFont()
+        {
+            name_ = "";
+        }
+
+        /// <summary>
+        /// Copies the native LOGFONT field by field.
         /// </summary>
         public unsafe RascalFont(tagLOGFONTA* nativeFont)
         {
-            height_ = width_ = nativeFont->height_;
+            height_ = nativeFont->height_;
+            width_ = nativeFont->width_;
             escapement_ = nativeFont->escapement_;
             orientation_ = nativeFont->orientation_;
             weight_ = nativeFont->weight_;

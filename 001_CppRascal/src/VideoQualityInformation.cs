@@ -42,9 +42,9 @@ namespace CppRascal
 				    value_.Add( (VideoQualityType)i, *valuePtr );
 				    List<int> itemList = new List<int>();
 				    range_.Add( (VideoQualityType)i, itemList );
-				    // Module1.db fills the list already stored in range_, so the entry added above
-				    // is the one that gets populated.
-				    Module1.db( rangePtr, range_[(VideoQualityType)i] );
+				    // Module1.CopySettingRange fills the list already stored in range_, so the entry added
+				    // above is the one that gets populated.
+				    Module1.CopySettingRange( rangePtr, range_[(VideoQualityType)i] );
 			    }
 		    }
 	    }

@@ -24,6 +24,16 @@ namespace CppRascal
 		    right_ = src->right;
 		    bottom_ = src->bottom;
 	    }
+	    /// <summary>
+	    /// Writes the four edges into a native RECT, the mirror of the constructor above.
+	    /// </summary>
+	    unsafe internal void Convert(tagRECT* dst)
+	    {
+		    dst->left = left_;
+		    dst->top = top_;
+		    dst->right = right_;
+		    dst->bottom = bottom_;
+	    }
 	    public RascalRect(int left, int top, int right, int bottom)
 	    {
 		    left_ = left;
@@ -89,6 +99,25 @@ namespace CppRascal
 		    videoWndRect_ = new RascalRect( 0, 0, 0, 0 );
 		    srcRect_ = new RascalRect( 0, 0, 0, 0 );
 		    dstRect_ = new RascalRect( 0, 0, 0, 0 );
+	    }
+
+	    /// <summary>
+	    /// Writes the fields in order into the packed native block: stream ID at 0, the window
+	    /// handle as 32 bits at 4, the aspect flag byte at 8, the window rectangle at 9, the blend
+	    /// factor at 25, the source rectangle at 29 and the destination rectangle at 45. The last 8
+	    /// of its 69 bytes hold nothing this class has, so they are left as they are.
+	    /// </summary>
+	    [return: MarshalAs(UnmanagedType.U1)]
+	    public unsafe bool Convert(SWINDOW_INFORMATION* dst)
+	    {
+		    *(int*)dst = (int)streamId_;
+		    *(int*)((IntPtr)dst + 4) = (int)videoWnd_;
+		    *(byte*)((IntPtr)dst + 8) = keepAspectRatio_ ? (byte)1 : (byte)0;
+		    videoWndRect_.Convert((tagRECT*)((IntPtr)dst + 9));
+		    *(int*)((IntPtr)dst + 25) = alphaBlend_;
+		    srcRect_.Convert((tagRECT*)((IntPtr)dst + 29));
+		    dstRect_.Convert((tagRECT*)((IntPtr)dst + 45));
+		    return true;
 	    }
 
 	    // <summary>
