@@ -24,19 +24,19 @@ public partial class EpgDataManager
 				{
 					// Station id to the EPG data the service sent for it.
 					Dictionary<uint, string> data = new Dictionary<uint, string>();
-					foreach (uint id in Settings.GetEnabledIds(Entry.EntryKind.Station))
+					using (WebClient client = new WebClient())
 					{
-						using (WebClient client = new WebClient())
+						WebProxy proxy = Settings.Proxy;
+						if (proxy != null)
 						{
-							WebProxy proxy = Settings.Proxy;
-							if (proxy != null)
-							{
-								client.Proxy = proxy;
-							}
+							client.Proxy = proxy;
+						}
+						foreach (uint id in Settings.GetEnabledIds(Entry.EntryKind.Station))
+						{
 							data[id] = client.DownloadString("http://" + Settings.RequestUrl + "?id=" +
 								Uri.EscapeDataString(Settings.Identifier) + "&station=" + id);
+							callback?.Invoke(EpgStatus.Progress, id);
 						}
-						callback?.Invoke(EpgStatus.Progress, id);
 					}
 					callback?.Invoke(EpgStatus.Completed, data);
 				}
