@@ -1,5 +1,5 @@
 using Xunit;
 
-// The tests share process-wide state (environment, registry, files beside the test host,
-// native stand-ins), so they run one at a time.
+// The tests share process-wide state (environment, working directory, registry, files beside
+// the test host, native stand-ins), so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

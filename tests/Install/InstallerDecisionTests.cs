@@ -52,23 +52,23 @@ namespace Ixtevik.Install.Tests
             bool other, bool latest, bool earlier)
         {
             Directory.CreateDirectory(work);
-            // Closing the key writes it out where the case's own domain reads it.
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(AppKey))
-            {
-                switch (kind)
-                {
-                    case "app":
-                        key.SetValue("Version", version);
-                        break;
-                    case "appfile":
-                        File.WriteAllText(Path.Combine(work, "version.txt"), version + "\r\n");
-                        key.SetValue("AppPath", work);
-                        key.SetValue("Version", "8.4.3000");
-                        break;
-                }
-            }
             switch (kind)
             {
+                // Closing the key writes it out where the case's own domain reads it.
+                case "app":
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(AppKey))
+                    {
+                        key.SetValue("Version", version);
+                    }
+                    break;
+                case "appfile":
+                    File.WriteAllText(Path.Combine(work, "version.txt"), version + "\r\n");
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(AppKey))
+                    {
+                        key.SetValue("AppPath", work);
+                        key.SetValue("Version", "8.4.3000");
+                    }
+                    break;
                 case "digital":
                     MakeVersionedFile(Path.Combine(DriversDir, "pxdtvpci.sys"), version);
                     break;

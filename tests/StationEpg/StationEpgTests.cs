@@ -11,13 +11,6 @@ using Status = EpgDataManager.EpgStatus;
 
 namespace StationEpg.Tests
 {
-	// Load reads a path relative to the working directory, which these tests change.
-	[CollectionDefinition("StationEpg", DisableParallelization = true)]
-	public class StationEpgCollection
-	{
-	}
-
-	[Collection("StationEpg")]
 	public class StationEpgTests
 	{
 		static bool LoadFrom(string text, out StationList list)
