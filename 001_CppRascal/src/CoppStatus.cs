@@ -55,8 +55,6 @@ namespace CppRascal
 			// Reference check; a null argument throws.
 			if (this != hoge)
 			{
-				// hdcpFlag_ and guHDCPKey are not among the fields copied, so the target keeps its
-				// own values for both.
 				isStarted_ = hoge.isStarted_;
 				hdcpLinkStatus_ = hoge.hdcpLinkStatus_;
 				outputBusType_ = hoge.outputBusType_;
@@ -65,6 +63,8 @@ namespace CppRascal
 				acpLevel_ = hoge.acpLevel_;
 				cgmsLevel_ = hoge.cgmsLevel_;
 				hdcpLevel_ = hoge.hdcpLevel_;
+				hdcpFlag_ = hoge.hdcpFlag_;
+				guHDCPKey = hoge.guHDCPKey;
 			}
 			return this;
 		}

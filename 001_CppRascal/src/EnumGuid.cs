@@ -28,12 +28,11 @@ namespace CppRascal
 			if(dst == null)
 				return(false);
 
-			// The count is at offset 4; a count of zero or a negative count adds nothing.
-			for(int i = 0; i < (int)*(int *)((IntPtr)src + sizeof(int) * 1); i++)
+			// The count follows the array address; a count of zero or a negative count adds nothing.
+			for(int i = 0; i < (int)*(int *)((IntPtr)src + IntPtr.Size); i++)
 			{
-				// The array address is read as a 32-bit int at offset 0, then indexed in 16-byte
-				// GUID steps.
-				dst.Add(new RascalGuid((_GUID *)(*(int *)src) + i).guid_);
+				// The array address is read at offset 0, then indexed in 16-byte GUID steps.
+				dst.Add(new RascalGuid((_GUID *)(*(IntPtr *)src) + i).guid_);
 			}
 
 			return(true);

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace CppRascal
 {
     // Native structures of the capture SDK and Win32. The SDK packs its structures to one byte
-    // and holds 32-bit pointers. Structures the wrappers read only by byte offset are blocks of
+    // and holds pointers of the process's width. Structures the wrappers read only by byte offset are blocks of
     // the size those offsets show; the others carry the fields the wrappers name. Widths and
     // string sizes that no wrapper shows are plain choices.
 
@@ -28,9 +28,9 @@ namespace CppRascal
     internal struct SENCODE_PARAM_INFO { }
     [StructLayout(LayoutKind.Sequential, Size = 5)]
     internal struct SCOPY_PROTECT_INFO { }
-    // A 32-bit array address and a count.
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SENUM_GUID { }
+    // An array address and a count.
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct SENUM_GUID { System.IntPtr guids; int count; }
     // Index, type, routed and mute bytes, then the pin name from 10 (260 bytes, as the SDK's
     // other name slots).
     [StructLayout(LayoutKind.Sequential, Size = 270)]
@@ -38,9 +38,9 @@ namespace CppRascal
     // Three 128-byte UTF-16 strings.
     [StructLayout(LayoutKind.Sequential, Size = 384)]
     internal struct SPLUGIN_INFO { }
-    // A renderer type and a 32-bit renderer address.
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct SVIDEO_RENDERER_INFO { }
+    // A renderer type and a renderer address.
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct SVIDEO_RENDERER_INFO { int type; System.IntPtr renderer; }
     // An error code and an extended error code.
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ErrorParams { }

@@ -162,8 +162,8 @@ namespace CppRascal
         }
 
         /// <summary>
-        /// Nested objects are copied into the existing instances, but the title button dictionary
-        /// is never copied and keeps this instance's own table.
+        /// Nested objects are copied into the existing instances; the title button dictionary is
+        /// copied as the constructor copies it, sharing the lists in it.
         /// </summary>
         public virtual PlusVrPageInfo Assign(PlusVrPageInfo hoge)
         {
@@ -182,6 +182,7 @@ namespace CppRascal
                 nextButtonRect_.Assign(hoge.nextButtonRect_);
                 backGroundBitmap_ = hoge.backGroundBitmap_;
                 titleButtonCount_ = hoge.titleButtonCount_;
+                titleButtonRect_ = new Dictionary<uint, List<RascalRect>>(hoge.titleButtonRect_);
             }
             return this;
         }

@@ -39,7 +39,7 @@ namespace CppRascal
 		    audioInfo_ = new List<PlusVrAudioInfo>(8);
 	    }
 	    /// <summary>
-	    /// Shares the audio list by reference, so changes through one object show up in the other.
+	    /// Copies the audio list, so adding to or removing from one object's list leaves the other's.
 	    /// </summary>
 	    internal virtual PlusVrTitleAudioInfo Assign(PlusVrTitleAudioInfo info)
 	    {
@@ -47,7 +47,7 @@ namespace CppRascal
 			    return this;
 			    horizontalSize_ = info.horizontalSize_;
 			    verticalSize_ = info.verticalSize_;
-			    audioInfo_ = info.audioInfo_;
+			    audioInfo_ = new List<PlusVrAudioInfo>(info.audioInfo_);
 		    return this;
 	    }
     }

@@ -22,8 +22,7 @@ namespace CppRascal
         public ValueType recordEndTime_;
 
         /// <summary>
-        /// Only the index, title info, bitmap names and play time are copied. Both record times
-        /// keep this instance's values.
+        /// The index, title info, bitmap names, play time and both record times are copied.
         /// </summary>
         public virtual PlusVrTitleInfo Assign(PlusVrTitleInfo hoge)
         {
@@ -37,6 +36,8 @@ namespace CppRascal
                 titleButtonFaceBitmap_ = hoge.titleButtonFaceBitmap_;
                 titleButtonMackBitmap_ = hoge.titleButtonMackBitmap_;
                 playTime_ = hoge.playTime_;
+                recordStartTime_ = hoge.recordStartTime_;
+                recordEndTime_ = hoge.recordEndTime_;
             }
             return this;
         }

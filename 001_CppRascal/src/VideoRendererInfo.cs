@@ -24,8 +24,8 @@ namespace CppRascal
 		{ 
 			//取得
 			videoRendererType_ = (VideoRendererType)(*(int *)info);
-			// The pointer is read as a 32-bit int, so only the low 32 bits of an address are kept.
-			IntPtr rendererPointer = new IntPtr(*(int *)((IntPtr)info + sizeof(int)));
+			// The pointer follows the type and is as wide as the process's pointers.
+			IntPtr rendererPointer = *(IntPtr *)((IntPtr)info + sizeof(int));
 			renderer_ = rendererPointer;
 		} // コンストラクタ
 

@@ -84,6 +84,29 @@ namespace CppRascal.Tests
         }
 
         [Fact]
+        public void CoppAndPlusVrAssignLeaveNoStaleValue()
+        {
+            Guid key = Guid.NewGuid();
+            CoppStatus copp = new CoppStatus().Assign(new CoppStatus { hdcpFlag_ = (HdcpFlag)4, guHDCPKey = key });
+            Assert.Equal((HdcpFlag)4, copp.hdcpFlag_);
+            Assert.Equal(key, copp.guHDCPKey);
+
+            DateTime start = new DateTime(2008, 3, 14, 21, 0, 0);
+            PlusVrTitleInfo title = new PlusVrTitleInfo { titleInfo_ = new PlusVrTitleStringInfo() };
+            title.Assign(new PlusVrTitleInfo { titleInfo_ = new PlusVrTitleStringInfo(), recordStartTime_ = start, recordEndTime_ = start.AddHours(1) });
+            Assert.Equal(start, title.recordStartTime_);
+            Assert.Equal(start.AddHours(1), title.recordEndTime_);
+
+            PlusVrPageInfo source = new PlusVrPageInfo();
+            source.titleButtonRect_.Add(2, new List<RascalRect> { new RascalRect(1, 2, 3, 4) });
+            PlusVrPageInfo page = new PlusVrPageInfo();
+            page.titleButtonRect_.Add(6, new List<RascalRect>());
+            page.Assign(source);
+            Assert.Equal(new uint[] { 2 }, page.titleButtonRect_.Keys);
+            Assert.Equal(3, page.titleButtonRect_[2][0].right_);
+        }
+
+        [Fact]
         public unsafe void CopyProtectionReadsThePackedSignalsAndOrsTheLevels()
         {
             byte* info = stackalloc byte[sizeof(SCOPY_PROTECT_INFO)];
@@ -118,7 +141,7 @@ namespace CppRascal.Tests
         }
 
         [Fact]
-        public unsafe void PlugInRendererAndGuidReadersFollowNoPointer()
+        public unsafe void PlugInRendererAndGuidReadersTakeFullWidthPointers()
         {
             byte* plugIn = stackalloc byte[sizeof(SPLUGIN_INFO)];
             Native.PutWide(plugIn, "Deinterlacer");
@@ -129,15 +152,23 @@ namespace CppRascal.Tests
 
             byte* renderer = stackalloc byte[sizeof(SVIDEO_RENDERER_INFO)];
             *(int*)renderer = 2;
-            *(int*)(renderer + 4) = 0x10203040;
+            // An address with bits above the low 32 where pointers are 64-bit.
+            IntPtr address = new IntPtr(0x10203040L << (IntPtr.Size * 8 - 32));
+            *(IntPtr*)(renderer + 4) = address;
             VideoRendererInfo rendererInfo = new VideoRendererInfo((SVIDEO_RENDERER_INFO*)renderer);
             Assert.Equal((VideoRendererType)2, rendererInfo.videoRendererType_);
-            Assert.Equal(new IntPtr(0x10203040), rendererInfo.renderer_);
+            Assert.Equal(address, rendererInfo.renderer_);
 
+            Guid[] known = { Guid.NewGuid(), Guid.NewGuid() };
             byte* guids = stackalloc byte[sizeof(SENUM_GUID)];
             List<Guid> list = new List<Guid> { Guid.Empty };
-            Assert.True(EnumGuid.CreateList((SENUM_GUID*)guids, list));
-            Assert.Single(list);
+            fixed (Guid* array = known)
+            {
+                *(Guid**)guids = array;
+                *(int*)(guids + IntPtr.Size) = 2;
+                Assert.True(EnumGuid.CreateList((SENUM_GUID*)guids, list));
+            }
+            Assert.Equal(new[] { Guid.Empty, known[0], known[1] }, list);
             Assert.False(EnumGuid.CreateList((SENUM_GUID*)guids, null));
         }
     }
