@@ -95,11 +95,22 @@ namespace Ixtevik.Install
         /// <param name = "disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // Fonts, the brush and the string format are not in components, so this does not
-            // release them.
+            // Fonts, the brush and the string format are not in components, so they are released
+            // here, and the static system event handlers removed.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                SystemEvents.PowerModeChanged -= new PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
+                SystemEvents.SessionEnded -= new SessionEndedEventHandler(SystemEvents_SessionEnded);
+                copyrightFontSize.Dispose();
+                versionFontSize.Dispose();
+                stdFontSize.Dispose();
+                statusFontSize.Dispose();
+                writeBrush.Dispose();
+                copyStringFormat.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -269,9 +280,9 @@ namespace Ixtevik.Install
             {
                 string msg = "";
                 
-                // This reads the field ar rather than the callback argument ar1; ar is assigned
-                // only when BeginInstall returns.
-                bool result = install.EndInstall(ar);
+                // The callback argument, since the field ar is assigned only when BeginInstall
+                // returns, which may be after this runs.
+                bool result = install.EndInstall(ar1);
                 if (result)
                 {
                     msg = "\n\n" + MessageManager.ALL_FINISH_MESSAGE;

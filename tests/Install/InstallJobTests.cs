@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using Ixtevik.Install.Common;
+using Ixtevik.Install.Platform;
 using Ixtevik.Install.Settings;
 using Xunit;
 
@@ -26,6 +28,18 @@ namespace Ixtevik.Install.Tests
 
             Assert.False(new InstallManager(messages).VerifyPlatform());
             Assert.Equal(new[] { MessageManager.UNSUPPORTED_OS_MESSAGE }, errors);
+        }
+
+        [Fact]
+        public void OsVersionIsAFloorWhoseMinorCountsOnlyWithinItsMajor()
+        {
+            MethodInfo isSupported = typeof(OSChecker).GetMethod("IsSupportedOS", BindingFlags.NonPublic | BindingFlags.Static);
+            Version current = Environment.OSVersion.Version;
+            Func<int, int, bool> passes = (major, minor) => (bool)isSupported.Invoke(null,
+                new object[] { new OperatingSystem(Environment.OSVersion.Platform, new Version(major, minor)) });
+
+            Assert.True(passes(current.Major - 1, current.Minor + 1));
+            Assert.False(passes(current.Major, current.Minor + 1));
         }
 
         [Fact]

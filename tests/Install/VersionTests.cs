@@ -45,6 +45,7 @@ namespace Ixtevik.Install.Tests
             string file = Path.Combine(Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]), "version.txt");
             File.WriteAllLines(file, new[]
             {
+                // The firmware's parts are hex, so its a to f are digits.
                 "Application=8.5.3200", "DTVDriver=9.13.0.1", "Firmware=1.7.1a",
                 // A known key without '=' ends the reading; the lines after it are not taken.
                 "ATVDriver", "ATVDriver=2.0.0.0",
@@ -57,7 +58,7 @@ namespace Ixtevik.Install.Tests
                     ProductSettings.FwVersion.ToString(), ProductSettings.AnalogDrvVersion.ToString(),
                     ProductSettings.RuntimeVersion.ToString(),
                 });
-                Assert.Equal(new[] { "8.5.3200", "9.13.0.1", "1.7.1", "1.2.50.0", "8.0.50727.762" }, versions);
+                Assert.Equal(new[] { "8.5.3200", "9.13.0.1", "1.7.1a", "1.2.50.0", "8.0.50727.762" }, versions);
             }
             finally
             {

@@ -90,7 +90,8 @@ namespace Ixtevik.Install.Common
                 }
 
                 // 英字が含まれていれば、それ以降を切り捨てる
-                String p = @"[a-zA-Z]";
+                // In a format with a hex part, a to f are digits and only later letters cut.
+                String p = Array.Exists(fmt.EachFmt, f => f.StartsWith("x") || f.StartsWith("X")) ? @"[g-zG-Z]" : @"[a-zA-Z]";
                 Match m = Regex.Match(version, p);
                 if (m.Success == true)
                 {

@@ -222,6 +222,9 @@ namespace Ixtevik.Install.Install
                 else
                 {
                     proc.Kill();
+                    // Waits for the killed setup to let go of its files before the temp folder is
+                    // removed.
+                    proc.WaitForExit();
                     return false;
                 }
             }

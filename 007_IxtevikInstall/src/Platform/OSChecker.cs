@@ -21,8 +21,7 @@ namespace Ixtevik.Install.Platform
         /// <returns>Vistaかどうか</returns>
         public static bool IsVista()
         {
-            // Version 6.0 is a floor, not an exact match, so later versions can also pass when
-            // their major and minor are both at least these.
+            // Version 6.0 is a floor, not an exact match, so later versions also pass.
             OperatingSystem vistaOS = new OperatingSystem(PlatformID.Win32NT, new Version(6, 0));
             return IsSupportedOS(vistaOS) && Is32BitOS();
         }
@@ -37,7 +36,7 @@ namespace Ixtevik.Install.Platform
         /// <returns>XPかどうか</returns>
         public static bool IsXP()
         {
-            // Also a floor: any Win32NT version whose major and minor are at least 5 and 1 passes.
+            // Also a floor: any Win32NT version from 5.1 on passes.
             OperatingSystem xp = new OperatingSystem(PlatformID.Win32NT, new Version(5, 1));
             return IsSupportedOS(xp) && Is32BitOS();
         }
@@ -66,15 +65,14 @@ namespace Ixtevik.Install.Platform
                 return false;
             }
 
-            // Major and minor are compared separately, not as one number. For a target of 6.0 the
-            // current 10.0 passes, while for a target of 5.1 the current 6.0 fails, because its
-            // minor 0 is below 1.
+            // The minor counts only when the majors are equal, so for a target of 5.1 the current
+            // 6.0 passes.
             if (currentOS.Version.Major < targetOS.Version.Major)
             {
                 return false;
             }
 
-            if (currentOS.Version.Minor < targetOS.Version.Minor)
+            if (currentOS.Version.Major == targetOS.Version.Major && currentOS.Version.Minor < targetOS.Version.Minor)
             {
                 return false;
             }

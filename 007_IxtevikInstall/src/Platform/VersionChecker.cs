@@ -108,7 +108,7 @@ namespace Ixtevik.Install.Platform
                     {
                         // Any failure opening or reading the file is swallowed, leaving strVer
                         // empty so the caller falls back to the registry.
-                        using(Stream st = new FileStream(verPath,FileMode.Open))
+                        using(Stream st = new FileStream(verPath,FileMode.Open,FileAccess.Read))
                         {
                             using(TextReader tr = new StreamReader(st))
                             {

@@ -101,6 +101,10 @@ namespace Ixtevik.Install.Settings
             catch (IndexOutOfRangeException)
             {
             }
+            finally
+            {
+                reader.Close();
+            }
         }
         #endregion
     }
