@@ -19,9 +19,12 @@ public class ixtevik_atw {
         }
         nativeObject = instance;
     }
-    public void Dispose() {
+    public unsafe void Dispose() {
         // Suppressed first so the runtime won't finalize again after this explicit cleanup.
         System.GC.SuppressFinalize((object)this);
         typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+        // The native object is freed as the constructor frees its block.
+        Module1.b((void*)nativeObject);
+        nativeObject = null;
     }
 }
