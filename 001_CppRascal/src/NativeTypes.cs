@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 namespace CppRascal
 {
     // Native structures of the capture SDK and Win32. The SDK packs its structures to one byte
-    // and holds pointers of the process's width. Structures the wrappers read only by byte offset are blocks of
-    // the size those offsets show; the others carry the fields the wrappers name. Widths and
-    // string sizes that no wrapper shows are plain choices.
+    // and holds pointers of the process's width. Structures the wrappers read only by byte
+    // offset are blocks of the size those offsets show; the others carry the fields the wrappers
+    // name. Widths and string sizes that no wrapper shows are plain choices.
 
     // Read by byte offset.
     [StructLayout(LayoutKind.Sequential, Size = 536)]
