@@ -1,4 +1,4 @@
-// Stand-in for the EPG service that EpgDataManager (006_part) asks for EPG data; the real
+// Stand-in for the EPG service that EpgDataManager (StationEpg) asks for EPG data; the real
 // service cannot be had here. It listens on http://127.0.0.1:<port>/ and answers
 // GET <any path>?id=<identifier>&station=<station id> for a station it was started with by
 // that station's EPG lines, made from the request, and 404 for any other station.

@@ -3,7 +3,7 @@
 // IUnknown's. Only what MoveEng calls is here: IUnknown's slots, of which it calls Release.
 // Slots are held as void* (Mono crashes laying out fields of function pointer type); MoveEng
 // casts Release to its stdcall signature, given beside each slot.
-// 004_IxtevikMoveSDK compiles this file in.
+// Ixtevik.MoveSDK compiles this file in.
 using System;
 
 namespace PxMoveSDKLib
