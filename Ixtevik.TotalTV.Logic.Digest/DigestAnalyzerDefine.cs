@@ -26,7 +26,7 @@ namespace Ixtevik.TotalTV.Logic.Digest
     /// </summary>
     public interface PlugInMessageBase
     {
-        unsafe int SendMessage(global::IAnalyzerFilter* p0, Guid p1);
+        unsafe int SendMessage(global::IAnalyzerFilter* analyzer, Guid plugInGuid);
     }
 
     public enum PlugInStreamMode

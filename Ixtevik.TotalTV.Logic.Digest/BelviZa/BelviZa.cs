@@ -18,11 +18,11 @@ namespace Ixtevik.TotalTV.Logic.Digest.BelviZa
             this.outputFileName_ = outputFileName;
         }
 
-        unsafe public int SendMessage(global::IAnalyzerFilter* p0, Guid p1)
+        unsafe public int SendMessage(global::IAnalyzerFilter* analyzer, Guid plugInGuid)
         {
             fixed (char* fileName = outputFileName_)
             {
-                return ((delegate* unmanaged[Stdcall]<global::IAnalyzerFilter*, Guid*, char*, int>)p0->lpVtbl->SetPlugInOutputFile)(p0, &p1, fileName);
+                return ((delegate* unmanaged[Stdcall]<global::IAnalyzerFilter*, Guid*, char*, int>)analyzer->lpVtbl->SetPlugInOutputFile)(analyzer, &plugInGuid, fileName);
             }
         }
     }
