@@ -22,14 +22,14 @@ namespace Ixtevik.TotalTV.Logic.Digest
             plugInName_ = plugInCopyrightName_ = plugInVersion_ = "";
         }
 
-        virtual internal PlugInInfo Assign(PlugInInfo bar)
+        virtual internal PlugInInfo Assign(PlugInInfo info)
         {
             // Skips self-assignment and returns this so calls can be chained.
-            if (this != bar)
+            if (this != info)
             {
-                this.plugInName_ = bar.plugInName_;
-                this.plugInCopyrightName_ = bar.plugInCopyrightName_;
-                this.plugInVersion_ = bar.plugInVersion_;
+                this.plugInName_ = info.plugInName_;
+                this.plugInCopyrightName_ = info.plugInCopyrightName_;
+                this.plugInVersion_ = info.plugInVersion_;
             }
             return this;
         }
