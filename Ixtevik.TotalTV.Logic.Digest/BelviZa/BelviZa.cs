@@ -40,8 +40,7 @@ namespace Ixtevik.TotalTV.Logic.Digest.BelviZa
             this.audioFilePath_ = audioFilePath;
             // Only level-1 genre 0x01 becomes Sports. genreLevel2 is ignored. For example (0x01,
             // 0x05) gives Sports, and (0x02, 0x01) gives Etc.
-            DigestGenre t = (0x01 == genreLevel1) ? DigestGenre.Sports : DigestGenre.Etc;
-            this.genre_ = t;
+            this.genre_ = (0x01 == genreLevel1) ? DigestGenre.Sports : DigestGenre.Etc;
             this.playTime_ = playTime;
         }
 
@@ -50,8 +49,7 @@ namespace Ixtevik.TotalTV.Logic.Digest.BelviZa
         /// </summary>
         private static DigestGenre Convert2DetectorGenre(byte genreLevel1, byte genreLevel2)
         {
-            int t = (0x01 == genreLevel1) ? (int)DigestGenre.Sports : (int)DigestGenre.Etc;
-            return (DigestGenre)t;
+            return (0x01 == genreLevel1) ? DigestGenre.Sports : DigestGenre.Etc;
         }
     }
 
