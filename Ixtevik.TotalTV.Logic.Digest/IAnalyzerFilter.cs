@@ -23,7 +23,7 @@ namespace Ixtevik.TotalTV.Logic.Digest
         /// </summary>
         unsafe public object GetPointer()
         {
-            return Marshal.GetObjectForIUnknown((IntPtr)(void*)iAnalyzer_);
+            return Marshal.GetObjectForIUnknown((IntPtr)iAnalyzer_);
         }
 
         public AnalyzerPosition GetPosition()
