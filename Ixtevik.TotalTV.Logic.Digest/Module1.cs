@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     /// <summary>
-    /// The COM task allocator's free. pv is a 32-bit pointer, as in the 32-bit original.
+    /// The COM task allocator's free. pv is a 32-bit pointer.
     /// </summary>
     internal static void CoTaskMemFree(int pv)
     {
