@@ -7,14 +7,14 @@ static class MoveSDKExample
     {
         Console.WriteLine("== MoveSDK: MoveEng relays an SDK progress event to its OnEvent subscribers");
         MoveEng engine = new MoveEng();
-        engine.OnEvent += (PX_BURNING_EVENT_CODE id, int p1, double p2, out int abort) =>
+        engine.OnEvent += (PX_BURNING_EVENT_CODE id, int param1, double param2, out int abort) =>
         {
-            Console.WriteLine($"first handler:  event {(int)id}, param1 {p1}, param2 {p2}; answers 0");
+            Console.WriteLine($"first handler:  event {(int)id}, param1 {param1}, param2 {param2}; answers 0");
             abort = 0;
         };
-        engine.OnEvent += (PX_BURNING_EVENT_CODE id, int p1, double p2, out int abort) =>
+        engine.OnEvent += (PX_BURNING_EVENT_CODE id, int param1, double param2, out int abort) =>
         {
-            Console.WriteLine($"second handler: event {(int)id}, param1 {p1}, param2 {p2}; answers 1 (abort)");
+            Console.WriteLine($"second handler: event {(int)id}, param1 {param1}, param2 {param2}; answers 1 (abort)");
             abort = 1;
         };
         int answer;

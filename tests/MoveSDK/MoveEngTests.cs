@@ -9,8 +9,8 @@ namespace Ixtevik.MoveSDK.Tests
         {
             MoveEng engine = new MoveEng();
             string seen = "";
-            engine.OnEvent += (PX_BURNING_EVENT_CODE id, int p1, double p2, out int abort) => { seen += $"A{(int)id},{p1},{p2};"; abort = 0; };
-            engine.OnEvent += (PX_BURNING_EVENT_CODE id, int p1, double p2, out int abort) => { seen += $"B{(int)id},{p1},{p2};"; abort = 7; };
+            engine.OnEvent += (PX_BURNING_EVENT_CODE id, int param1, double param2, out int abort) => { seen += $"A{(int)id},{param1},{param2};"; abort = 0; };
+            engine.OnEvent += (PX_BURNING_EVENT_CODE id, int param1, double param2, out int abort) => { seen += $"B{(int)id},{param1},{param2};"; abort = 7; };
 
             int answer;
             engine.OnMoveEvent((PX_BURNING_EVENT_CODE)3, 0x100000005L, 250L, out answer);
@@ -27,7 +27,7 @@ namespace Ixtevik.MoveSDK.Tests
             engine.OnMoveEvent((PX_BURNING_EVENT_CODE)1, 1, 2, out answer);
             Assert.Equal(0, answer);
 
-            _OnMoveEventHandler abortAll = (PX_BURNING_EVENT_CODE id, int p1, double p2, out int abort) => abort = 1;
+            _OnMoveEventHandler abortAll = (PX_BURNING_EVENT_CODE id, int param1, double param2, out int abort) => abort = 1;
             engine.OnEvent += abortAll;
             engine.OnEvent -= abortAll;
             answer = -1;
