@@ -16,8 +16,7 @@ namespace Ixtevik.Install.Common
         public static string[] GetHWIDString(BoardType type)
         {
             // A board type not listed returns null, which callers skip.
-            BoardType bt = type;
-            switch (bt)
+            switch (type)
             {
                 // DA022 carries two devices, digital and analog; both must be found for the board
                 // to count as detected.
