@@ -48,8 +48,7 @@ namespace Ixtevik.Install
         /// <returns>確認結果</returns>
         public bool VerifyPlatform()
         {
-            // Requires a 32-bit process and a Windows version of at least 6.0 by major and minor
-            // separately.
+            // Requires a 32-bit process and a Windows version of at least 6.0.
             if (!OSChecker.IsVista())
             {
                 NotifyError(MessageManager.UNSUPPORTED_OS_MESSAGE);
@@ -76,9 +75,9 @@ namespace Ixtevik.Install
             taskList.Add(digtalDrvInstaller);
 
             // アナログチューナーを認識できたら
-            BoardType[] _boards = new BoardType[boards.Count];
-            boards.Keys.CopyTo(_boards, 0);
-            if (BoardUtility.ExistAnalogTuner(_boards))
+            BoardType[] boardTypes = new BoardType[boards.Count];
+            boards.Keys.CopyTo(boardTypes, 0);
+            if (BoardUtility.ExistAnalogTuner(boardTypes))
             {
                 AnalogDriverInstaller analogDrvInstaller = new AnalogDriverInstaller();
                 if (boards.ContainsValue(BoardStatus.Disabled))
@@ -183,7 +182,6 @@ namespace Ixtevik.Install
             }
 
             bool result = false;
-            bool flagToBreakWhile = false;
             bool flagOfExistEarlierVersion;
             foreach (BaseInstaller installer in taskList)
             {
