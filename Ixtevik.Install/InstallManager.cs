@@ -182,7 +182,7 @@ namespace Ixtevik.Install
             }
 
             bool result = false;
-            bool flagOfExistEarlierVersion;
+            bool exists;
             foreach (BaseInstaller installer in taskList)
             {
                 if (installer is AppInstaller)
@@ -201,17 +201,17 @@ namespace Ixtevik.Install
                 result = false;
 
                 // 対象のドライバ / アプリケーションと競合する製品がインストールされていないか検査
-                flagOfExistEarlierVersion = installer.ExistOtherProduct();
-                // The variable name is reused for each check; here it holds the conflict result.
-                if (flagOfExistEarlierVersion)
+                exists = installer.ExistOtherProduct();
+                // The flag is reused for each check; here it holds the conflict result.
+                if (exists)
                 {
                     NotifyStatus(installer.AddPrefixMessage(MessageManager.ERROR_MESSAGE));
                     NotifyError(installer.AddPrefixMessage(MessageManager.OTHER_EXIST_MESSAGE));
                     return false;
                 }
 
-                flagOfExistEarlierVersion = installer.ExistLatestVersion();
-                if (flagOfExistEarlierVersion)
+                exists = installer.ExistLatestVersion();
+                if (exists)
                 {
                     // Only the app treats an existing latest version as a failure; drivers and the
                     // runtime just skip ahead.
@@ -230,8 +230,8 @@ namespace Ixtevik.Install
                 // Install, not Update.
                 if (installer is AppInstaller)
                 {
-                    flagOfExistEarlierVersion = installer.ExistEarlierVersion();
-                    if (flagOfExistEarlierVersion)
+                    exists = installer.ExistEarlierVersion();
+                    if (exists)
                     {
                         // With no handler attached, Confirm returns false, which aborts the whole
                         // run.
