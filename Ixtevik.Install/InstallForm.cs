@@ -276,13 +276,13 @@ namespace Ixtevik.Install
             }
 
             // The callback runs on a worker thread, so all UI changes inside it go through Invoke.
-            this.ar = install.BeginInstall(delegate(IAsyncResult ar1)
+            this.ar = install.BeginInstall(delegate(IAsyncResult asyncResult)
             {
                 string msg = "";
                 
                 // The callback argument, since the field ar is assigned only when BeginInstall
                 // returns, which may be after this runs.
-                bool result = install.EndInstall(ar1);
+                bool result = install.EndInstall(asyncResult);
                 if (result)
                 {
                     msg = "\n\n" + MessageManager.ALL_FINISH_MESSAGE;
