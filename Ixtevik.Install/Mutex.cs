@@ -28,13 +28,13 @@ namespace Ixtevik.Install
         public static bool Create()
         {
             IntPtr StructMutexAttr = new IntPtr(0);
-            IntPtr Mutex = new IntPtr(0);
+            IntPtr mutexHandle = new IntPtr(0);
 
             // Createミューテックスをシステム側に登録
-            Mutex = CreateMutex(StructMutexAttr, true, MUTEX_STRING);
+            mutexHandle = CreateMutex(StructMutexAttr, true, MUTEX_STRING);
 
             // Createミューテックスをシステム側に登録できたか判定
-            if (Mutex != IntPtr.Zero)
+            if (mutexHandle != IntPtr.Zero)
             {
                 // Mutexが既に存在していたかどうかを判定
                 int err = Marshal.GetLastWin32Error();
