@@ -91,13 +91,13 @@ namespace Ixtevik.Install.Common
 
                 // 英字が含まれていれば、それ以降を切り捨てる
                 // In a format with a hex part, a to f are digits and only later letters cut.
-                String p = Array.Exists(fmt.EachFmt, f => f.StartsWith("x") || f.StartsWith("X")) ? @"[g-zG-Z]" : @"[a-zA-Z]";
-                Match m = Regex.Match(version, p);
-                if (m.Success == true)
+                String letterPattern = Array.Exists(fmt.EachFmt, f => f.StartsWith("x") || f.StartsWith("X")) ? @"[g-zG-Z]" : @"[a-zA-Z]";
+                Match letterMatch = Regex.Match(version, letterPattern);
+                if (letterMatch.Success == true)
                 {
                     // Everything from the first letter onward is dropped, so "8.4.3103beta"
                     // becomes "8.4.3103".
-                    version = version.Substring(0, m.Index);
+                    version = version.Substring(0, letterMatch.Index);
                 }
 
                 // ドットで区切ってみて必要な項目数のデータがあるか確認する
