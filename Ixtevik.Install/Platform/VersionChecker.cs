@@ -115,8 +115,8 @@ namespace Ixtevik.Install.Platform
                                 // The pattern takes the first three dot-separated runs of non-dot
                                 // characters, so "8.4.0123" in the file yields "8.4.0123"; a text
                                 // with fewer than two dots gives no match.
-                                Regex r = new Regex(APP_VERSION_PATTERN);
-                                Match match = r.Match(tr.ReadToEnd());
+                                Regex versionRegex = new Regex(APP_VERSION_PATTERN);
+                                Match match = versionRegex.Match(tr.ReadToEnd());
                                 if(match.Success)
                                 {
                                     strVer = match.Value;
