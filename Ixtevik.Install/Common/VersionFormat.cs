@@ -27,7 +27,7 @@ namespace Ixtevik.Install.Common
                 throw new ArgumentException("not found separators");
             }
 
-            nums = numfmt;
+            eachFmt = numfmt;
         }
         #endregion Constructors
 
@@ -36,14 +36,14 @@ namespace Ixtevik.Install.Common
         #region Public properties
         public String[] EachFmt
         {
-            get { return nums; }
+            get { return eachFmt; }
         }
         #endregion
 
 
 
         #region Private fields
-        private String[] nums;
+        private String[] eachFmt;
         #endregion
     }
 }
