@@ -27,8 +27,8 @@ namespace Ixtevik.Install
         /// <returns>生成の成功／失敗</returns>
         public static bool Create()
         {
-            IntPtr StructMutexAttr = new IntPtr(0);
-            IntPtr mutexHandle = new IntPtr(0);
+            IntPtr StructMutexAttr = IntPtr.Zero;
+            IntPtr mutexHandle = IntPtr.Zero;
 
             // Createミューテックスをシステム側に登録
             mutexHandle = CreateMutex(StructMutexAttr, true, MUTEX_STRING);
