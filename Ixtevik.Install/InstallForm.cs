@@ -46,16 +46,16 @@ namespace Ixtevik.Install
         private string sStatusInfo = "";
 
         /// <summary>コピーライトテキストの描画に使用するフォント</summary>
-        private readonly Font copyrightFontSize
+        private readonly Font copyrightFont
             = new Font("ＭＳ Ｐゴシック", 10);
         /// <summary>バージョンテキストの描画に使用するフォント</summary>
-        private readonly Font versionFontSize
+        private readonly Font versionFont
             = new Font("ＭＳ Ｐゴシック", 16);
         /// <summary>メインテキストの描画に使用するフォント</summary>
-        private readonly Font stdFontSize
+        private readonly Font stdFont
             = new Font("ＭＳ Ｐゴシック", 12);
         /// <summary>ステータスボックスのテキストの描画に使用するフォント</summary>
-        private readonly Font statusFontSize
+        private readonly Font statusFont
             = new Font("ＭＳ Ｐゴシック", 10);
 
         /// <summary>バージョンの描画に使用するブラシ</summary>
@@ -105,10 +105,10 @@ namespace Ixtevik.Install
             {
                 SystemEvents.PowerModeChanged -= new PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
                 SystemEvents.SessionEnded -= new SessionEndedEventHandler(SystemEvents_SessionEnded);
-                copyrightFontSize.Dispose();
-                versionFontSize.Dispose();
-                stdFontSize.Dispose();
-                statusFontSize.Dispose();
+                copyrightFont.Dispose();
+                versionFont.Dispose();
+                stdFont.Dispose();
+                statusFont.Dispose();
                 writeBrush.Dispose();
                 copyStringFormat.Dispose();
             }
@@ -555,14 +555,14 @@ namespace Ixtevik.Install
             try
             {
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                g.DrawString(COPYRIGHT, copyrightFontSize, writeBrush,
+                g.DrawString(COPYRIGHT, copyrightFont, writeBrush,
                     copyRectangle, copyStringFormat);
                 // Board names are stacked 18 pixels apart, starting at x 277, y 22.
-                g.DrawString (BOARDNAME1, stdFontSize ,writeBrush, 277, 22);
-                g.DrawString (BOARDNAME2, stdFontSize ,writeBrush, 277, 40);
-                g.DrawString (BOARDNAME3, stdFontSize ,writeBrush, 277, 58);
-                g.DrawString (VERSION_NAME, versionFontSize, writeBrush, 277, 147);
-                g.DrawString (sStatusInfo, statusFontSize, writeBrush, 277, 217);
+                g.DrawString (BOARDNAME1, stdFont ,writeBrush, 277, 22);
+                g.DrawString (BOARDNAME2, stdFont ,writeBrush, 277, 40);
+                g.DrawString (BOARDNAME3, stdFont ,writeBrush, 277, 58);
+                g.DrawString (VERSION_NAME, versionFont, writeBrush, 277, 147);
+                g.DrawString (sStatusInfo, statusFont, writeBrush, 277, 217);
             }
             catch (Exception)
             {
