@@ -14,7 +14,7 @@ public partial class StationList
 	public bool Load()
 	{
 		// The path is relative, so it resolves against the current working directory.
-		return a("./rsdata/stationlist.tsv");
+		return LoadFile("./rsdata/stationlist.tsv");
 	}
 
 	public List<StationInfo> Stations

@@ -11,7 +11,7 @@ public partial class StationList
 	/// refuses gives false and leaves the stations as they were.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	private bool a(string path)
+	private bool LoadFile(string path)
 	{
 		try
 		{
