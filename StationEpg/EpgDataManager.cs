@@ -34,7 +34,7 @@ public partial class EpgDataManager : IDisposable
 		Worker currentWorker = worker;
 		if (currentWorker != null)
 		{
-			threadStart = new ThreadStart(currentWorker.a);
+			threadStart = new ThreadStart(currentWorker.Run);
 			if (threadStart != null)
 			{
 				worker.WorkerThread = new Thread(threadStart);
@@ -47,13 +47,13 @@ public partial class EpgDataManager : IDisposable
 
 	private void Destroy()
 	{
-		i();
+		StopWorker();
 	}
 
 	/// <summary>
 	/// Signals the worker to stop and waits for its thread to end.
 	/// </summary>
-	private void i()
+	private void StopWorker()
 	{
 		Worker current = worker;
 		if (current != null)
@@ -218,7 +218,7 @@ public partial class EpgDataManager : IDisposable
 	{
 		if (disposing)
 		{
-			i();
+			StopWorker();
 		}
 	}
 

@@ -11,7 +11,7 @@ public partial class EpgDataManager
 		/// The worker thread's body: on each update request it asks the EPG service for every
 		/// enabled station and reports through the settings' callback; a stop request ends it.
 		/// </summary>
-		public void a()
+		public void Run()
 		{
 			WaitHandle[] handles = new WaitHandle[2] { StopEvent, UpdateEvent };
 			// WaitAny returns the lowest signalled index, so a stop wins over a pending update.
