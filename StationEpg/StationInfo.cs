@@ -41,21 +41,19 @@ public class StationInfo
 			// uint.Parse throw.
 			throw new Exception();
 		}
-		string[] array;
-		char[] separator = new char[1] { '\t' };
 		// An empty field still counts, so "1\t2\t\t\t\t\t\t0\t0" parses with empty strings.
-		array = line.Split(separator);
-		if (array != null && array.Length == 9)
+		string[] fields = line.Split('\t');
+		if (fields != null && fields.Length == 9)
 		{
-			stationId = uint.Parse(array[0]);
-			serviceId = uint.Parse(array[1]);
-			name = array[2];
-			shortName = array[3];
-			region = array[4];
-			category = array[5];
-			logoFile = array[6];
-			sortOrder = uint.Parse(array[7]);
-			flags = uint.Parse(array[8]);
+			stationId = uint.Parse(fields[0]);
+			serviceId = uint.Parse(fields[1]);
+			name = fields[2];
+			shortName = fields[3];
+			region = fields[4];
+			category = fields[5];
+			logoFile = fields[6];
+			sortOrder = uint.Parse(fields[7]);
+			flags = uint.Parse(fields[8]);
 			return;
 		}
 		throw new Exception();
