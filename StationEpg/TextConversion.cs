@@ -11,20 +11,20 @@ internal static class TextConversion
 		{
 			return string.Empty;
 		}
-		List<byte> list = new List<byte>();
+		List<byte> bytes = new List<byte>();
 		// Each char yields its two UTF-16 bytes in platform byte order; zero bytes are dropped, so
 		// a char carrying one byte contributes only that byte.
 		for (int i = 0; i <= checked(text.Length - 1); i = checked(i + 1))
 		{
-			byte[] array = BitConverter.GetBytes(text[i]);
-			if (array != null)
+			byte[] charBytes = BitConverter.GetBytes(text[i]);
+			if (charBytes != null)
 			{
-				for (int i2 = 0; i2 <= checked(array.Length - 1); i2 = checked(i2 + 1))
+				for (int j = 0; j <= checked(charBytes.Length - 1); j = checked(j + 1))
 				{
-					byte item = array[i2];
+					byte item = charBytes[j];
 					if (item != 0)
 					{
-						list.Add(item);
+						bytes.Add(item);
 					}
 				}
 			}
@@ -35,6 +35,6 @@ internal static class TextConversion
 		{
 			return string.Empty;
 		}
-		return encoding.GetString(list.ToArray());
+		return encoding.GetString(bytes.ToArray());
 	}
 }
