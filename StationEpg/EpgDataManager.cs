@@ -24,17 +24,15 @@ public partial class EpgDataManager : IDisposable
 		// The whole setup runs under the writer lock, which is released only at the end of the
 		// constructor.
 		syncLock.AcquireWriterLock(-1);
-		EpgSettings newSettings = new EpgSettings();
-		settings = newSettings;
-		if (newSettings != null)
+		settings = new EpgSettings();
+		if (settings != null)
 		{
-			worker = new Worker(newSettings);
+			worker = new Worker(settings);
 		}
 		ThreadStart threadStart = null;
-		Worker currentWorker = worker;
-		if (currentWorker != null)
+		if (worker != null)
 		{
-			threadStart = new ThreadStart(currentWorker.Run);
+			threadStart = new ThreadStart(worker.Run);
 			if (threadStart != null)
 			{
 				worker.WorkerThread = new Thread(threadStart);
@@ -55,11 +53,10 @@ public partial class EpgDataManager : IDisposable
 	/// </summary>
 	private void StopWorker()
 	{
-		Worker current = worker;
-		if (current != null)
+		if (worker != null)
 		{
-			current.StopEvent.Set();
-			current.WorkerThread.Join();
+			worker.StopEvent.Set();
+			worker.WorkerThread.Join();
 		}
 	}
 
@@ -82,19 +79,17 @@ public partial class EpgDataManager : IDisposable
 	{
 		get
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				return current.GetEnabledIds(Entry.EntryKind.Station);
+				return settings.GetEnabledIds(Entry.EntryKind.Station);
 			}
 			return null;
 		}
 		set
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				current.SetEnabledIds(Entry.EntryKind.Station, value);
+				settings.SetEnabledIds(Entry.EntryKind.Station, value);
 			}
 		}
 	}
@@ -106,19 +101,17 @@ public partial class EpgDataManager : IDisposable
 	{
 		get
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				return current.Identifier;
+				return settings.Identifier;
 			}
 			return null;
 		}
 		set
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				current.Identifier = value;
+				settings.Identifier = value;
 			}
 		}
 	}
@@ -130,19 +123,17 @@ public partial class EpgDataManager : IDisposable
 	{
 		get
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				return current.Proxy;
+				return settings.Proxy;
 			}
 			return null;
 		}
 		set
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				current.Proxy = value;
+				settings.Proxy = value;
 			}
 		}
 	}
@@ -154,19 +145,17 @@ public partial class EpgDataManager : IDisposable
 	{
 		get
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				return current.Callback;
+				return settings.Callback;
 			}
 			return null;
 		}
 		set
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				current.Callback = value;
+				settings.Callback = value;
 			}
 		}
 	}
@@ -178,19 +167,17 @@ public partial class EpgDataManager : IDisposable
 	{
 		get
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				return current.RequestUrl;
+				return settings.RequestUrl;
 			}
 			return null;
 		}
 		set
 		{
-			EpgSettings current = settings;
-			if (current != null)
+			if (settings != null)
 			{
-				current.RequestUrl = value;
+				settings.RequestUrl = value;
 			}
 		}
 	}
@@ -203,10 +190,9 @@ public partial class EpgDataManager : IDisposable
 	{
 		// Signals the worker's manual-reset update event; it stays set until reset, so repeated
 		// requests before the worker wakes act as one.
-		Worker current = worker;
-		if (current != null)
+		if (worker != null)
 		{
-			return current.UpdateEvent.Set();
+			return worker.UpdateEvent.Set();
 		}
 		return false;
 	}
@@ -311,10 +297,9 @@ public partial class EpgDataManager : IDisposable
 			{
 				string result = string.Empty;
 				entriesLock.AcquireReaderLock(-1);
-				string value = identifier;
-				if (value != null)
+				if (identifier != null)
 				{
-					result = value;
+					result = identifier;
 				}
 				entriesLock.ReleaseReaderLock();
 				return result;
@@ -357,12 +342,11 @@ public partial class EpgDataManager : IDisposable
 			{
 				WebProxy result = null;
 				entriesLock.AcquireReaderLock(-1);
-				WebProxy value = proxy;
-				if (value != null)
+				if (proxy != null)
 				{
 					// Only the address is copied; other proxy settings such as credentials are not
 					// kept.
-					result = new WebProxy(value.Address);
+					result = new WebProxy(proxy.Address);
 				}
 				entriesLock.ReleaseReaderLock();
 				return result;
@@ -384,12 +368,11 @@ public partial class EpgDataManager : IDisposable
 			{
 				StatusCallback result = null;
 				entriesLock.AcquireReaderLock(-1);
-				StatusCallback value = callback;
-				if (value != null)
+				if (callback != null)
 				{
 					// Callers receive a copy of the delegate, so changing it later does not affect
 					// copies already handed out.
-					result = (StatusCallback)value.Clone();
+					result = (StatusCallback)callback.Clone();
 				}
 				entriesLock.ReleaseReaderLock();
 				return result;
@@ -413,10 +396,9 @@ public partial class EpgDataManager : IDisposable
 			// rather than null.
 			if (result != null)
 			{
-				List<Entry> list1 = entries;
-				if (list1 != null)
+				if (entries != null)
 				{
-					using (List<Entry>.Enumerator enumerator = list1.GetEnumerator())
+					using (List<Entry>.Enumerator enumerator = entries.GetEnumerator())
 						while (enumerator.MoveNext())
 						{
 							Entry current = enumerator.Current;
@@ -440,10 +422,9 @@ public partial class EpgDataManager : IDisposable
 			if (ids != null)
 			{
 				entriesLock.AcquireWriterLock(-1);
-				List<Entry> list1 = entries;
-				if (list1 != null)
+				if (entries != null)
 				{
-					using (List<Entry>.Enumerator enumerator = list1.GetEnumerator())
+					using (List<Entry>.Enumerator enumerator = entries.GetEnumerator())
 						while (enumerator.MoveNext())
 						{
 							Entry current = enumerator.Current;
