@@ -436,12 +436,12 @@ public partial class EpgDataManager : IDisposable
 					using (List<uint>.Enumerator enumerator2 = ids.GetEnumerator())
 						while (enumerator2.MoveNext())
 						{
-							uint current2 = enumerator2.Current;
+							uint id = enumerator2.Current;
 							// uint.MaxValue means no id, the same unset value StationInfo uses,
 							// and it is skipped.
-							if (current2 != uint.MaxValue)
+							if (id != uint.MaxValue)
 							{
-								Entry existing = FindEntry(kind, current2);
+								Entry existing = FindEntry(kind, id);
 								if (existing != null)
 								{
 									existing.Enabled = true;
@@ -452,7 +452,7 @@ public partial class EpgDataManager : IDisposable
 									if (added != null)
 									{
 										added.Kind = kind;
-										added.Id = current2;
+										added.Id = id;
 										added.Enabled = true;
 										entries.Add(added);
 									}
