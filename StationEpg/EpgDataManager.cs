@@ -23,7 +23,7 @@ public partial class EpgDataManager : IDisposable
 		syncLock = new ReaderWriterLock();
 		// The whole setup runs under the writer lock, which is released only at the end of the
 		// constructor.
-		syncLock.AcquireWriterLock(-1);
+		syncLock.AcquireWriterLock(Timeout.Infinite);
 		settings = new EpgSettings();
 		if (settings != null)
 		{
@@ -296,7 +296,7 @@ public partial class EpgDataManager : IDisposable
 			get
 			{
 				string result = string.Empty;
-				entriesLock.AcquireReaderLock(-1);
+				entriesLock.AcquireReaderLock(Timeout.Infinite);
 				if (identifier != null)
 				{
 					result = identifier;
@@ -306,7 +306,7 @@ public partial class EpgDataManager : IDisposable
 			}
 			set
 			{
-				entriesLock.AcquireWriterLock(-1);
+				entriesLock.AcquireWriterLock(Timeout.Infinite);
 				// Null assignments are ignored, so once a value is set it cannot be cleared.
 				if (value != null)
 				{
@@ -320,14 +320,14 @@ public partial class EpgDataManager : IDisposable
 		{
 			get
 			{
-				entriesLock.AcquireReaderLock(-1);
+				entriesLock.AcquireReaderLock(Timeout.Infinite);
 				string result = requestUrl;
 				entriesLock.ReleaseReaderLock();
 				return result;
 			}
 			set
 			{
-				entriesLock.AcquireWriterLock(-1);
+				entriesLock.AcquireWriterLock(Timeout.Infinite);
 				if (value != null)
 				{
 					requestUrl = value;
@@ -341,7 +341,7 @@ public partial class EpgDataManager : IDisposable
 			get
 			{
 				WebProxy result = null;
-				entriesLock.AcquireReaderLock(-1);
+				entriesLock.AcquireReaderLock(Timeout.Infinite);
 				if (proxy != null)
 				{
 					// Only the address is copied; other proxy settings such as credentials are not
@@ -353,7 +353,7 @@ public partial class EpgDataManager : IDisposable
 			}
 			set
 			{
-				entriesLock.AcquireWriterLock(-1);
+				entriesLock.AcquireWriterLock(Timeout.Infinite);
 				if (value != null)
 				{
 					proxy = new WebProxy(value.Address);
@@ -367,7 +367,7 @@ public partial class EpgDataManager : IDisposable
 			get
 			{
 				StatusCallback result = null;
-				entriesLock.AcquireReaderLock(-1);
+				entriesLock.AcquireReaderLock(Timeout.Infinite);
 				if (callback != null)
 				{
 					// Callers receive a copy of the delegate, so changing it later does not affect
@@ -379,7 +379,7 @@ public partial class EpgDataManager : IDisposable
 			}
 			set
 			{
-				entriesLock.AcquireWriterLock(-1);
+				entriesLock.AcquireWriterLock(Timeout.Infinite);
 				if (value != null)
 				{
 					callback = (StatusCallback)value.Clone();
@@ -391,7 +391,7 @@ public partial class EpgDataManager : IDisposable
 		public List<uint> GetEnabledIds(Entry.EntryKind kind)
 		{
 			List<uint> result = new List<uint>();
-			entriesLock.AcquireReaderLock(-1);
+			entriesLock.AcquireReaderLock(Timeout.Infinite);
 			// Disabled entries and entries of the other kind are skipped; an empty list comes back
 			// rather than null.
 			if (result != null)
@@ -421,7 +421,7 @@ public partial class EpgDataManager : IDisposable
 		{
 			if (ids != null)
 			{
-				entriesLock.AcquireWriterLock(-1);
+				entriesLock.AcquireWriterLock(Timeout.Infinite);
 				if (entries != null)
 				{
 					using (List<Entry>.Enumerator enumerator = entries.GetEnumerator())

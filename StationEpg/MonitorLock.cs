@@ -59,8 +59,8 @@ internal class MonitorLock : IDisposable
 	{
 		if (!isLocked)
 		{
-			// A timeout of -1 waits forever, so this never throws for a timeout.
-			if (!Monitor.TryEnter(syncObject, -1))
+			// Timeout.Infinite waits forever, so this never throws for a timeout.
+			if (!Monitor.TryEnter(syncObject, Timeout.Infinite))
 			{
 				throw new ApplicationException("lock timeout");
 			}
