@@ -40,14 +40,14 @@ namespace CppRascal
 		/// <summary>
 		/// A dynamic assignment, the assignment of the target value.
 		/// </summary>
-		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
-		public virtual AnalogVideoDecodeInformation Assign(AnalogVideoDecodeInformation hoge)
+		/// <param name="info">The value of the substitution destination. More strictly, the value held by the classes</param>
+		public virtual AnalogVideoDecodeInformation Assign(AnalogVideoDecodeInformation info)
 		{
 			// Reference check; self-assignment is skipped, and a null argument throws.
-			if(this != hoge)
+			if(this != info)
 			{
-				lockState_ = hoge.lockState_;
-				numberOfScanningLine_ = hoge.numberOfScanningLine_;
+				lockState_ = info.lockState_;
+				numberOfScanningLine_ = info.numberOfScanningLine_;
 			}
 
 			// Returns this so that assignments can be chained.

@@ -33,31 +33,31 @@ namespace CppRascal
 		/// <summary>
 		/// Implicit cast operator
 		/// </summary>
-		/// <param name="hoge">Cast target value</param>
+		/// <param name="info">Cast target value</param>
 		/// <return>The success of the value</return>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public static implicit operator bool(AttenuatorInfo hoge)
+		public static implicit operator bool(AttenuatorInfo info)
 		{ 
-			// Dereferences hoge, so converting null throws.
-			return hoge.isInOperation_; 
+			// Dereferences info, so converting null throws.
+			return info.isInOperation_; 
 		}
 
 		/// <summary>
 		/// A dynamic assignment, the assignment of the target value
 		/// </summary>
-		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
+		/// <param name="info">The value of the substitution destination. More strictly, the value held by the classes</param>
 		/// <return>このインスタンス</return>
-		internal virtual AttenuatorInfo Assign(AttenuatorInfo hoge)
+		internal virtual AttenuatorInfo Assign(AttenuatorInfo info)
 		{
 			// Unlike the other Assign methods there is no self-check; assigning from the same
 			// instance is harmless because only one bool is copied.
-			bool flag = hoge.isInOperation_; //同期を取る
+			bool flag = info.isInOperation_; //同期を取る
 			if(isInOperation_ != flag)
 			{ //動作中
 				isInOperation_ = flag;
 			}
 			
 			return(this);
-		} //AttenuatorInfo Assign (AttenuatorInfo hoge)
+		} //AttenuatorInfo Assign (AttenuatorInfo info)
 	} // CppRascal.AttenuatorInfo
 } // CppRascal

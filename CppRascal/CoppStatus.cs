@@ -50,21 +50,21 @@ namespace CppRascal
 		/// <summary>
 		/// A dynamic assignment
 		/// </summary>
-		/// <param name="hoge">The assignment source value</param>
-		internal virtual CoppStatus Assign(CoppStatus hoge) {
+		/// <param name="info">The assignment source value</param>
+		internal virtual CoppStatus Assign(CoppStatus info) {
 			// Reference check; a null argument throws.
-			if (this != hoge)
+			if (this != info)
 			{
-				isStarted_ = hoge.isStarted_;
-				hdcpLinkStatus_ = hoge.hdcpLinkStatus_;
-				outputBusType_ = hoge.outputBusType_;
-				graphicBusType_ = hoge.graphicBusType_;
-				protectType_ = hoge.protectType_;
-				acpLevel_ = hoge.acpLevel_;
-				cgmsLevel_ = hoge.cgmsLevel_;
-				hdcpLevel_ = hoge.hdcpLevel_;
-				hdcpFlag_ = hoge.hdcpFlag_;
-				guHDCPKey = hoge.guHDCPKey;
+				isStarted_ = info.isStarted_;
+				hdcpLinkStatus_ = info.hdcpLinkStatus_;
+				outputBusType_ = info.outputBusType_;
+				graphicBusType_ = info.graphicBusType_;
+				protectType_ = info.protectType_;
+				acpLevel_ = info.acpLevel_;
+				cgmsLevel_ = info.cgmsLevel_;
+				hdcpLevel_ = info.hdcpLevel_;
+				hdcpFlag_ = info.hdcpFlag_;
+				guHDCPKey = info.guHDCPKey;
 			}
 			return this;
 		}

@@ -58,16 +58,16 @@ namespace CppRascal
 		/// <summary>
 		/// A dynamic assignment, the assignment of the target value
 		/// </summary>
-		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
-		internal CopyProtectInfo Assign(CopyProtectInfo hoge)
+		/// <param name="info">The value of the substitution destination. More strictly, the value held by the classes</param>
+		internal CopyProtectInfo Assign(CopyProtectInfo info)
 		{ //代入演算子
 			// Reference check; a null argument throws.
-			if(this != hoge)
+			if(this != info)
 			{
-				macroVisionSupport_ = hoge.macroVisionSupport_;
-				macroVisionStatus_ = hoge.macroVisionStatus_;
-				doSupportCgms_ = hoge.doSupportCgms_;
-				cgmsStatus_ = hoge.cgmsStatus_;
+				macroVisionSupport_ = info.macroVisionSupport_;
+				macroVisionStatus_ = info.macroVisionStatus_;
+				doSupportCgms_ = info.doSupportCgms_;
+				cgmsStatus_ = info.cgmsStatus_;
 			}
 		
 			return(this);

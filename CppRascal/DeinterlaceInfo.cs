@@ -15,11 +15,11 @@ namespace CppRascal
 	    /// <summary>
 	    /// Copies the native type and both thresholds as they are, with no check on the type value.
 	    /// </summary>
-	    unsafe internal DeinterlaceInfo(SDEINTERLACE_INFO *hoge)
+	    unsafe internal DeinterlaceInfo(SDEINTERLACE_INFO *nativeInfo)
 	    {
-		    deinterlaceType_ = (DeinterlaceType)hoge->type;
-		    threshold1_ = hoge->threshold1;
-		    threshold2_ = hoge->threshold2;
+		    deinterlaceType_ = (DeinterlaceType)nativeInfo->type;
+		    threshold1_ = nativeInfo->threshold1;
+		    threshold2_ = nativeInfo->threshold2;
 	    }
 	    /// <summary>
 	    /// TwoFrame defaults to thresholds 256 and 128, AutoSelect to 5 and 16, and every other
@@ -47,12 +47,12 @@ namespace CppRascal
 	    /// <summary>
 	    /// Copies all three fields, including the private thresholds, which have no other setter.
 	    /// </summary>
-	    internal virtual DeinterlaceInfo Assign(DeinterlaceInfo hoge)
+	    internal virtual DeinterlaceInfo Assign(DeinterlaceInfo info)
 	    {
-		    if ( this == hoge ) return this;
-		    deinterlaceType_ = hoge.deinterlaceType_;
-		    threshold1_ = hoge.threshold1_;
-		    threshold2_ = hoge.threshold2_;
+		    if ( this == info ) return this;
+		    deinterlaceType_ = info.deinterlaceType_;
+		    threshold1_ = info.threshold1_;
+		    threshold2_ = info.threshold2_;
 		    return this;
 	    }
     }

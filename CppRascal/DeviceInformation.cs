@@ -110,17 +110,17 @@ namespace CppRascal
 		/// <summary>
 		/// IComparable.CompareTo の実装
 		/// </summary>
-		/// <param name="hoge">比較対象の管理参照型</param>
+		/// <param name="obj">比較対象の管理参照型</param>
 		/// <return>比較した結果の、負の整数（このインスタンスが に比べて小さい場合）、ゼロ（このインスタンスが に等しい場合）、または正の整数（このインスタンスが に比べて大きい場合）。</return>
-		public virtual int CompareTo(object hoge)
+		public virtual int CompareTo(object obj)
 		{ 
 			//型が異なったら他人など議論の余地もない
-			if(hoge.GetType() != this.GetType())
+			if(obj.GetType() != this.GetType())
 				return(1);
 			
 			// Ordering uses only deviceId_, so two entries with the same ID compare equal whatever
 			// their names or paths.
-			return(this.deviceId_.CompareTo(((DeviceInformation)hoge).deviceId_));
+			return(this.deviceId_.CompareTo(((DeviceInformation)obj).deviceId_));
 		}
 	} // CppRascal.DeviceInformation
 } // CppRascal

@@ -11,9 +11,9 @@ namespace CppRascal
 
 	    // 暗黙の型変換
 	    [return: MarshalAs( UnmanagedType.U1 )]
-	    public static implicit operator bool( DriveLockInfo hoge )
+	    public static implicit operator bool( DriveLockInfo info )
 	    {
-		    return hoge.isLocked_;
+		    return info.isLocked_;
 	    }
 
 	    internal DriveLockInfo([MarshalAs(UnmanagedType.U1)]bool isLocked)
@@ -27,12 +27,12 @@ namespace CppRascal
 	    // <summary>
 	    // 代入演算子
 	    // </summary>
-	    internal virtual DriveLockInfo Assign( DriveLockInfo hoge )
+	    internal virtual DriveLockInfo Assign( DriveLockInfo info )
 	    {
-		    bool isHoge = hoge;
-		    if ( isLocked_ == isHoge )
+		    bool isLocked = info;
+		    if ( isLocked_ == isLocked )
 			    return this;
-		    isLocked_ = isHoge;
+		    isLocked_ = isLocked;
 		    return this;
 	    }
     };

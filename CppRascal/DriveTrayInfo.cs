@@ -11,9 +11,9 @@ namespace CppRascal
 
 	    // 暗黙の型変換
 	    [return: MarshalAs( UnmanagedType.U1 )]
-	    public static implicit operator bool( DriveTrayInfo hoge )
+	    public static implicit operator bool( DriveTrayInfo info )
 	    {
-		    return hoge.isOpen_;
+		    return info.isOpen_;
 	    }
 
 	    internal DriveTrayInfo([MarshalAs(UnmanagedType.U1)]bool isOpen)
@@ -27,12 +27,12 @@ namespace CppRascal
 	    // <summary>
 	    // 代入演算子
 	    // </summary>
-	    internal virtual DriveTrayInfo Assign( DriveTrayInfo hoge )
+	    internal virtual DriveTrayInfo Assign( DriveTrayInfo info )
 	    {
-		    bool isHoge = hoge;
-		    if ( isOpen_ == isHoge)
+		    bool isOpen = info;
+		    if ( isOpen_ == isOpen)
 			    return this;
-		    isOpen_ = isHoge;
+		    isOpen_ = isOpen;
 		    return this;
 	    }
     };

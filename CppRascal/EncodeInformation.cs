@@ -22,32 +22,32 @@ namespace CppRascal
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		/// <param name="hoge">The initial value of the body of the structure of the reference type</param>
-		internal unsafe EncodeInformation(SENCODE_PARAM_INFO* hoge)
+		/// <param name="nativeInfo">The initial value of the body of the structure of the reference type</param>
+		internal unsafe EncodeInformation(SENCODE_PARAM_INFO* nativeInfo)
 		{ 
 			//初期化
-			mpegType_ = (MpegType)(*(int *)hoge);
+			mpegType_ = (MpegType)(*(int *)nativeInfo);
 			// The default type follows the 42-byte current parameters: 4 + 42 = 46, the same as
 			// sizeof(int) * 12 + 2.
-			defaultMpegType_ = (MpegType)(*(int *)((IntPtr)hoge + sizeof(int) * 12 + sizeof(byte) * 2));
-			mpegEncodeInfo_ = new MpegEncodeInformation((SMPEG_ENCODE_PARAMETERS*)((IntPtr)hoge+ sizeof(int))); 
+			defaultMpegType_ = (MpegType)(*(int *)((IntPtr)nativeInfo + sizeof(int) * 12 + sizeof(byte) * 2));
+			mpegEncodeInfo_ = new MpegEncodeInformation((SMPEG_ENCODE_PARAMETERS*)((IntPtr)nativeInfo+ sizeof(int))); 
 
 			//リストの設定
 			mpegTypeList_ = new List<MpegType>();
 			mpegEncodeParamRanges_ = new Dictionary<MpegType, MpegEncodeParamRange>();
 			// The count is a single byte at 54, so at most 255 types are read; the type IDs follow
 			// as ints from 55.
-			for(int i = 0; i < *(byte*)((IntPtr)hoge + 54) ; i++) //設定可能なエンコード タイプの数
+			for(int i = 0; i < *(byte*)((IntPtr)nativeInfo + 54) ; i++) //設定可能なエンコード タイプの数
 			{
-				mpegTypeList_.Add((MpegType)(*(int*)((IntPtr)hoge + 55 + sizeof(int) * i))); //リストの構築
+				mpegTypeList_.Add((MpegType)(*(int*)((IntPtr)nativeInfo + 55 + sizeof(int) * i))); //リストの構築
 				// The ranges begin at 311, one 3180-byte block per type. A duplicate type ID makes
 				// Dictionary.Add throw.
-				mpegEncodeParamRanges_.Add(mpegTypeList_[i], new MpegEncodeParamRange((SMPEG_ENC_PARAMS_RANGE*)((IntPtr)hoge + 311 + 3180 * i)));
+				mpegEncodeParamRanges_.Add(mpegTypeList_[i], new MpegEncodeParamRange((SMPEG_ENC_PARAMS_RANGE*)((IntPtr)nativeInfo + 311 + 3180 * i)));
 			} //for
 
 			// The dynamically changeable range comes directly after the last per-type block; with
 			// two types it sits at 311 + 6360 = 6671.
-			dynamicModifiableRange_ = new MpegEncodeParamRange((SMPEG_ENC_PARAMS_RANGE*)((IntPtr)hoge + mpegTypeList_.Count * 3180 + 311));
+			dynamicModifiableRange_ = new MpegEncodeParamRange((SMPEG_ENC_PARAMS_RANGE*)((IntPtr)nativeInfo + mpegTypeList_.Count * 3180 + 311));
 		}
 
 		/// <summary>

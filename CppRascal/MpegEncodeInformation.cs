@@ -54,29 +54,29 @@ namespace CppRascal
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		/// <param name="hoge">The initial value of the body of the structure of the reference type.</param>
-		internal unsafe MpegEncodeInformation(SMPEG_ENCODE_PARAMETERS* hoge)
+		/// <param name="nativeInfo">The initial value of the body of the structure of the reference type.</param>
+		internal unsafe MpegEncodeInformation(SMPEG_ENCODE_PARAMETERS* nativeInfo)
 		{
 			//初期化
-			systemBitrate_ = (uint)*(int *)hoge;
+			systemBitrate_ = (uint)*(int *)nativeInfo;
 			// The structure is packed: four-byte ints with one-byte bools and no padding between
 			// them.
-			systemPeekBitrate_ = (uint)*(int *)((IntPtr)hoge+sizeof(int));
-			gopSize_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 2);
+			systemPeekBitrate_ = (uint)*(int *)((IntPtr)nativeInfo+sizeof(int));
+			gopSize_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 2);
 			// Only exactly 1 counts as true; any other nonzero byte reads as false.
-			isClosedGop_ = (bool)(((byte)1 == *(byte *)((IntPtr)hoge + sizeof(int) * 3)) ? true : false);
+			isClosedGop_ = (bool)(((byte)1 == *(byte *)((IntPtr)nativeInfo + sizeof(int) * 3)) ? true : false);
 			// The one-byte closed-GOP flag shifts every later field by one, so videoMode starts at
 			// 13 instead of 16.
-			videoMode_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 3 + sizeof(byte));
-			videoXResolution_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 4 + sizeof(byte));
-			videoYResolution_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 5 + sizeof(byte));
-			audioFormat_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 6 + sizeof(byte));
-			audioOutputMode_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 7 + sizeof(byte));
-			audioBitrate_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 8 + sizeof(byte));
-			audioSamplingRate_ = (uint)*(int *)((IntPtr)hoge + sizeof(int) * 9 + sizeof(byte));
+			videoMode_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 3 + sizeof(byte));
+			videoXResolution_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 4 + sizeof(byte));
+			videoYResolution_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 5 + sizeof(byte));
+			audioFormat_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 6 + sizeof(byte));
+			audioOutputMode_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 7 + sizeof(byte));
+			audioBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 8 + sizeof(byte));
+			audioSamplingRate_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 9 + sizeof(byte));
 			// The CRC flag is the final byte, at offset 41 (10 * 4 + 1), giving a 42-byte
 			// structure.
-			audioCrc_ = (bool)(((byte)1 == *(byte *)((IntPtr)hoge + sizeof(int) * 10 + sizeof(byte))) ? true : false);
+			audioCrc_ = (bool)(((byte)1 == *(byte *)((IntPtr)nativeInfo + sizeof(int) * 10 + sizeof(byte))) ? true : false);
 		} // コンストラクタ
 
 		/// <summary>

@@ -64,24 +64,24 @@ namespace CppRascal
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		/// <param name="hoge">The initial value</param>
-		internal unsafe MpegEncodeParamRange(SMPEG_ENC_PARAMS_RANGE* hoge)
+		/// <param name="nativeInfo">The initial value</param>
+		internal unsafe MpegEncodeParamRange(SMPEG_ENC_PARAMS_RANGE* nativeInfo)
 		{ 
 			//初期化
 			defaultParameter_ = new MpegEncodeInformation()
 			{
-				systemBitrate_ = (uint)*(int *)((IntPtr)hoge + 4),
-				systemPeekBitrate_ = (uint)*(int *)((IntPtr)hoge + 269),
-				gopSize_ = (uint)*(int *)((IntPtr)hoge + 534),
-				isClosedGop_ = (bool)((1 == *(int *)((IntPtr)hoge + 799)) ? true : false),
-				videoMode_ = (uint)*(int *)((IntPtr)hoge + 1064),
-				videoXResolution_ = (uint)*(int *)((IntPtr)hoge + 1329),
-				videoYResolution_ = (uint)*(int *)((IntPtr)hoge + 1594),
-				audioFormat_ = (uint)*(int *)((IntPtr)hoge + 1859),
-				audioOutputMode_ = (uint)*(int *)((IntPtr)hoge + 2124),
-				audioBitrate_ = (uint)*(int *)((IntPtr)hoge + 2389),
-				audioSamplingRate_ = (uint)*(int *)((IntPtr)hoge + 2654),
-				audioCrc_ = (bool)((1 == *(int *)((IntPtr)hoge + 2919)) ? true : false)
+				systemBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + 4),
+				systemPeekBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + 269),
+				gopSize_ = (uint)*(int *)((IntPtr)nativeInfo + 534),
+				isClosedGop_ = (bool)((1 == *(int *)((IntPtr)nativeInfo + 799)) ? true : false),
+				videoMode_ = (uint)*(int *)((IntPtr)nativeInfo + 1064),
+				videoXResolution_ = (uint)*(int *)((IntPtr)nativeInfo + 1329),
+				videoYResolution_ = (uint)*(int *)((IntPtr)nativeInfo + 1594),
+				audioFormat_ = (uint)*(int *)((IntPtr)nativeInfo + 1859),
+				audioOutputMode_ = (uint)*(int *)((IntPtr)nativeInfo + 2124),
+				audioBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + 2389),
+				audioSamplingRate_ = (uint)*(int *)((IntPtr)nativeInfo + 2654),
+				audioCrc_ = (bool)((1 == *(int *)((IntPtr)nativeInfo + 2919)) ? true : false)
 			};
 
 			//リストの初期化
@@ -101,26 +101,26 @@ namespace CppRascal
 			audioCrc_ = new List<int>();
 
 			//リストの設定
-			Module1.CopySettingRange((SSETTING_RANGE*)hoge, systemBitrate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)nativeInfo, systemBitrate_);
 			// Each setting range is 265 bytes long, so range n begins at n * 265; for example
 			// audioCrc is range 11, at 2915.
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 265), systemPeekBitrate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 265), systemPeekBitrate_);
 			// Every default value lives 4 bytes into its range; gopSize's range starts at 530, so
 			// its default is read at 534.
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 530), gopSize_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 530), gopSize_);
 			// The closed-GOP default is read as a full int and compared with 1, unlike the
 			// one-byte flag used in SMPEG_ENCODE_PARAMETERS.
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 795), isClosedGop_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1060), videoMode_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1325), videoXResolution_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1590), videoYResolution_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 1855), audioFormat_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2120), audioOutputMode_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2385), audioBitrate_);
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2650), audioSamplingRate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 795), isClosedGop_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 1060), videoMode_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 1325), videoXResolution_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 1590), videoYResolution_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 1855), audioFormat_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 2120), audioOutputMode_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 2385), audioBitrate_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 2650), audioSamplingRate_);
 			// Twelve ranges at 265 bytes each make 3180 bytes, the per-type stride that
 			// EncodeInformation relies on.
-			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)hoge + 2915), audioCrc_);
+			Module1.CopySettingRange((SSETTING_RANGE*)((IntPtr)nativeInfo + 2915), audioCrc_);
 		} // コンストラクタ
 
 		/// <summary>

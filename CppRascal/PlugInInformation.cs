@@ -23,14 +23,14 @@ namespace CppRascal
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		/// <param name="hoge">Initial value</param>
-		internal unsafe PlugInInformation(SPLUGIN_INFO* hoge)
+		/// <param name="nativeInfo">Initial value</param>
+		internal unsafe PlugInInformation(SPLUGIN_INFO* nativeInfo)
 		{
 			// Each string is a 128-byte slot of null-terminated 16-bit characters, 64 chars at
 			// most.
-			name_ = new string((char *)hoge);
-			copyrightName_ = new string((char *)((IntPtr)hoge + 128));
-			version_ = new string((char *)((IntPtr)hoge + 128 * 2));
+			name_ = new string((char *)nativeInfo);
+			copyrightName_ = new string((char *)((IntPtr)nativeInfo + 128));
+			version_ = new string((char *)((IntPtr)nativeInfo + 128 * 2));
 		} // コンストラクタ
 				
 		/// <summary>

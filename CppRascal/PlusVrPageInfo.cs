@@ -165,24 +165,24 @@ namespace CppRascal
         /// Nested objects are copied into the existing instances; the title button dictionary is
         /// copied as the constructor copies it, sharing the lists in it.
         /// </summary>
-        public virtual PlusVrPageInfo Assign(PlusVrPageInfo hoge)
+        public virtual PlusVrPageInfo Assign(PlusVrPageInfo info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                pageIndex_ = hoge.pageIndex_;
-                waitTime_ = hoge.waitTime_;
-                isLoopAvailable_ = hoge.isLoopAvailable_;
-                titleInfo_.Assign(hoge.titleInfo_);
-                titlePosition_.Assign(hoge.titlePosition_);
-                prevButtonFaceBitmap_ = hoge.prevButtonFaceBitmap_;
-                prevButtonMackBitmap_ = hoge.prevButtonMackBitmap_;
-                nextButtonFaceBitmap_ = hoge.nextButtonFaceBitmap_;
-                nextButtonMackBitmap_ = hoge.nextButtonMackBitmap_;
-                prevButtonRect_.Assign(hoge.prevButtonRect_);
-                nextButtonRect_.Assign(hoge.nextButtonRect_);
-                backGroundBitmap_ = hoge.backGroundBitmap_;
-                titleButtonCount_ = hoge.titleButtonCount_;
-                titleButtonRect_ = new Dictionary<uint, List<RascalRect>>(hoge.titleButtonRect_);
+                pageIndex_ = info.pageIndex_;
+                waitTime_ = info.waitTime_;
+                isLoopAvailable_ = info.isLoopAvailable_;
+                titleInfo_.Assign(info.titleInfo_);
+                titlePosition_.Assign(info.titlePosition_);
+                prevButtonFaceBitmap_ = info.prevButtonFaceBitmap_;
+                prevButtonMackBitmap_ = info.prevButtonMackBitmap_;
+                nextButtonFaceBitmap_ = info.nextButtonFaceBitmap_;
+                nextButtonMackBitmap_ = info.nextButtonMackBitmap_;
+                prevButtonRect_.Assign(info.prevButtonRect_);
+                nextButtonRect_.Assign(info.nextButtonRect_);
+                backGroundBitmap_ = info.backGroundBitmap_;
+                titleButtonCount_ = info.titleButtonCount_;
+                titleButtonRect_ = new Dictionary<uint, List<RascalRect>>(info.titleButtonRect_);
             }
             return this;
         }

@@ -24,20 +24,20 @@ namespace CppRascal
         /// <summary>
         /// The index, title info, bitmap names, play time and both record times are copied.
         /// </summary>
-        public virtual PlusVrTitleInfo Assign(PlusVrTitleInfo hoge)
+        public virtual PlusVrTitleInfo Assign(PlusVrTitleInfo info)
         {
             // 自己代入チェック
-            if (this != hoge)
+            if (this != info)
             {
-                titleIndex_ = hoge.titleIndex_;
+                titleIndex_ = info.titleIndex_;
                 // titleInfo_ is never set in this class, so it must be assigned before this call
                 // or it throws.
-                titleInfo_.Assign(hoge.titleInfo_);
-                titleButtonFaceBitmap_ = hoge.titleButtonFaceBitmap_;
-                titleButtonMackBitmap_ = hoge.titleButtonMackBitmap_;
-                playTime_ = hoge.playTime_;
-                recordStartTime_ = hoge.recordStartTime_;
-                recordEndTime_ = hoge.recordEndTime_;
+                titleInfo_.Assign(info.titleInfo_);
+                titleButtonFaceBitmap_ = info.titleButtonFaceBitmap_;
+                titleButtonMackBitmap_ = info.titleButtonMackBitmap_;
+                playTime_ = info.playTime_;
+                recordStartTime_ = info.recordStartTime_;
+                recordEndTime_ = info.recordEndTime_;
             }
             return this;
         }

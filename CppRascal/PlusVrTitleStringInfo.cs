@@ -42,13 +42,13 @@ namespace CppRascal
         /// to them stay valid. The title string is shared, which is fine since strings do not
         /// change.
         /// </summary>
-        public virtual PlusVrTitleStringInfo Assign(PlusVrTitleStringInfo hoge)
+        public virtual PlusVrTitleStringInfo Assign(PlusVrTitleStringInfo info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                font_.Assign(hoge.font_);
-                color_.Assign(hoge.color_);
-                title_ = hoge.title_;
+                font_.Assign(info.font_);
+                color_.Assign(info.color_);
+                title_ = info.title_;
             }
             return this;
         }

@@ -52,15 +52,15 @@ namespace CppRascal
         /// <summary>
         /// Internal, so only this assembly can copy one marker setting into another.
         /// </summary>
-        internal virtual PvrChapterMarkerInfo Assign(PvrChapterMarkerInfo hoge)
+        internal virtual PvrChapterMarkerInfo Assign(PvrChapterMarkerInfo info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                horizontalResolution_ = hoge.horizontalResolution_;
-                verticalResolution_ = hoge.verticalResolution_;
-                remainNumber_ = hoge.remainNumber_;
-                intervalBytes_ = hoge.intervalBytes_;
-                minimumInterval_ = hoge.minimumInterval_;
+                horizontalResolution_ = info.horizontalResolution_;
+                verticalResolution_ = info.verticalResolution_;
+                remainNumber_ = info.remainNumber_;
+                intervalBytes_ = info.intervalBytes_;
+                minimumInterval_ = info.minimumInterval_;
             }
             return this;
         }

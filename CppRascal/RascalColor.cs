@@ -23,12 +23,12 @@ namespace CppRascal
 		    blue_ = 0;
 	    }
 	    // 代入演算子
-	    public virtual RascalColor Assign(RascalColor hoge)
+	    public virtual RascalColor Assign(RascalColor info)
 	    {
-		    if ( this == hoge ) return this;
-		    red_ = hoge.red_;
-		    green_ = hoge.green_;
-		    blue_ = hoge.blue_;
+		    if ( this == info ) return this;
+		    red_ = info.red_;
+		    green_ = info.green_;
+		    blue_ = info.blue_;
 		    return this;
 	    }
     }
@@ -47,11 +47,11 @@ namespace CppRascal
 	    /// Hides the base Assign instead of overriding it, so a call through a RascalColor
 	    /// reference skips copying transparency.
 	    /// </summary>
-	    new internal virtual RascalTransparencyColor Assign(RascalTransparencyColor hoge)
+	    new internal virtual RascalTransparencyColor Assign(RascalTransparencyColor info)
 	    {
-		    if ( this == hoge ) return this;
-		    base.Assign( hoge );
-		    transparency_ = hoge.transparency_;
+		    if ( this == info ) return this;
+		    base.Assign( info );
+		    transparency_ = info.transparency_;
 		    return this;
 	    }
     }

@@ -59,14 +59,14 @@ namespace CppRascal
 		/// <summary>
 		/// 暗黙的なキャスト演算子
 		/// </summary>
-		/// <param name="hoge">キャスト対象の値</param>
+		/// <param name="error">キャスト対象の値</param>
 		/// <return>値の成否</return>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public static implicit operator bool(RascalError hoge)
+		public static implicit operator bool(RascalError error)
 		{ 
-			// The conversion dereferences hoge without a null check, so converting a null
+			// The conversion dereferences error without a null check, so converting a null
 			// RascalError throws.
-			return hoge.isSuccess_; 
+			return error.isSuccess_; 
 		}
 	} //class_RascalError
 } //CppRascal

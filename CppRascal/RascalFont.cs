@@ -101,25 +101,25 @@ namespace CppRascal
 
 
 
-        public virtual RascalFont Assign(RascalFont hoge)
+        public virtual RascalFont Assign(RascalFont info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                height_ = hoge.height_;
-                width_ = hoge.width_;
-                escapement_ = hoge.escapement_;
-                orientation_ = hoge.orientation_;
-                weight_ = hoge.weight_;
-                isItalic_ = hoge.isItalic_;
-                hasUnderline_ = hoge.hasUnderline_;
-                isStrikeOut_ = hoge.isStrikeOut_;
-                charSet_ = hoge.charSet_;
-                outputPrecision_ = hoge.outputPrecision_;
-                clipPrecision_ = hoge.clipPrecision_;
-                quality_ = hoge.quality_;
-                pitch_ = hoge.pitch_;
-                family_ = hoge.family_;
-                name_ = hoge.name_;
+                height_ = info.height_;
+                width_ = info.width_;
+                escapement_ = info.escapement_;
+                orientation_ = info.orientation_;
+                weight_ = info.weight_;
+                isItalic_ = info.isItalic_;
+                hasUnderline_ = info.hasUnderline_;
+                isStrikeOut_ = info.isStrikeOut_;
+                charSet_ = info.charSet_;
+                outputPrecision_ = info.outputPrecision_;
+                clipPrecision_ = info.clipPrecision_;
+                quality_ = info.quality_;
+                pitch_ = info.pitch_;
+                family_ = info.family_;
+                name_ = info.name_;
             }
             return this;
         }

@@ -32,12 +32,12 @@ namespace CppRascal
         /// <summary>
         /// Copies x and y into this instance so references already held to it see the new values.
         /// </summary>
-        public virtual RascalPoint Assign(RascalPoint hoge)
+        public virtual RascalPoint Assign(RascalPoint info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                x_ = hoge.x_;
-                y_ = hoge.y_;
+                x_ = info.x_;
+                y_ = info.y_;
             }
             return this;
         }

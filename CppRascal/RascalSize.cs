@@ -42,12 +42,12 @@ namespace CppRascal
         /// Copies the width and height in place so references already held to this instance see the
         /// new size.
         /// </summary>
-        internal virtual RascalSize Assign(RascalSize hoge)
+        internal virtual RascalSize Assign(RascalSize info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                width_ = hoge.width_;
-                height_ = hoge.height_;
+                width_ = info.width_;
+                height_ = info.height_;
             }
             return this;
         }

@@ -11,9 +11,9 @@ namespace CppRascal
 
 		// 暗黙の型変換
 		[return: MarshalAs(UnmanagedType.U1)]
-		public static implicit operator bool(RecordReadyInfo hoge)
+		public static implicit operator bool(RecordReadyInfo info)
 		{
-			return hoge.isRecordingReady_;
+			return info.isRecordingReady_;
 		}
 
 		internal RecordReadyInfo( [MarshalAs( UnmanagedType.U1 )]bool isRecordingReady)
@@ -27,12 +27,12 @@ namespace CppRascal
 		// <summary>
 		// 代入演算子
 		// </summary>
-		internal virtual RecordReadyInfo Assign(RecordReadyInfo hoge)
+		internal virtual RecordReadyInfo Assign(RecordReadyInfo info)
 		{
-			bool isHoge = hoge;
-			if ( isRecordingReady_ == isHoge )
+			bool isRecordingReady = info;
+			if ( isRecordingReady_ == isRecordingReady )
 				return this;
-			isRecordingReady_ = isHoge;
+			isRecordingReady_ = isRecordingReady;
 			return this;
 		}
 	};

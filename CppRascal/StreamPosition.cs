@@ -66,16 +66,16 @@ namespace CppRascal
 		/// <summary>
 		/// A dynamic assignment, the assignment of the target value
 		/// </summary>
-		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
-		public virtual StreamPosition Assign(StreamPosition hoge)
+		/// <param name="info">The value of the substitution destination. More strictly, the value held by the classes</param>
+		public virtual StreamPosition Assign(StreamPosition info)
 		{
 			// Only the three public positions are copied; freeBytes_, delay_ and isPausing_ keep
 			// the target's values.
-			if (this != hoge)
+			if (this != info)
 			{
-				begin_ = hoge.begin_;
-				end_ = hoge.end_;
-				currentPos_ = hoge.currentPos_;
+				begin_ = info.begin_;
+				end_ = info.end_;
+				currentPos_ = info.currentPos_;
 			}
 
 			return (this);

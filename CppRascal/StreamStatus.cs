@@ -15,12 +15,12 @@ namespace CppRascal
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
-		/// <param name="hoge">Reference type structure initial values of the body ソースのストリーム状態への参照</param>
-		internal unsafe StreamStatus(ESTREAM_STATUS* hoge)
+		/// <param name="nativeInfo">Reference type structure initial values of the body ソースのストリーム状態への参照</param>
+		internal unsafe StreamStatus(ESTREAM_STATUS* nativeInfo)
 		{ 
 			// type_ is declared as Enum, so the value is boxed, and readers must cast back to
 			// StreamStatusType.
-			type_ = (StreamStatusType)(*(int *)hoge);
+			type_ = (StreamStatusType)(*(int *)nativeInfo);
 		}
 
 		/// <summary>
@@ -33,14 +33,14 @@ namespace CppRascal
 		/// <summary>
 		/// 動的な代入、代入対象の値
 		/// </summary>
-		/// <param name="hoge">代入先の値。もっと厳密に言うと、クラスが保有する値</param>
-		internal virtual StreamStatus Assign(StreamStatus hoge)
+		/// <param name="info">代入先の値。もっと厳密に言うと、クラスが保有する値</param>
+		internal virtual StreamStatus Assign(StreamStatus info)
 		{
-			if(this != hoge)
+			if(this != info)
 			{
 				// Copies the boxed enum reference; since boxed enums are immutable, sharing it is
 				// harmless.
-				type_ = hoge.type_;
+				type_ = info.type_;
 			}
 
 			return(this);

@@ -29,11 +29,11 @@ namespace CppRascal
         /// Copies the start position into this instance so references already held to it see the
         /// change.
         /// </summary>
-        internal virtual TimeShiftPosition Assign(TimeShiftPosition hoge)
+        internal virtual TimeShiftPosition Assign(TimeShiftPosition info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                startPosition_ = hoge.startPosition_;
+                startPosition_ = info.startPosition_;
             }
             return this;
         }

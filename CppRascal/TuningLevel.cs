@@ -32,13 +32,13 @@ namespace CppRascal
 		/// <summary>
 		/// A dynamic assignment, the assignment of the target value
 		/// </summary>
-		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
-		public virtual TuningLevel Assign(TuningLevel hoge)
+		/// <param name="info">The value of the substitution destination. More strictly, the value held by the classes</param>
+		public virtual TuningLevel Assign(TuningLevel info)
 		{ 
-			if(this != hoge)
+			if(this != info)
 			{
 				// The single field is copied by value.
-				level_ = hoge.level_;
+				level_ = info.level_;
 			}
 
 			return this;

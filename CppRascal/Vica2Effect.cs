@@ -30,11 +30,11 @@ namespace CppRascal
             isEnable_ = isEnable;
         }
 
-        internal virtual Vica2Effect Assign(Vica2Effect hoge)
+        internal virtual Vica2Effect Assign(Vica2Effect info)
         {
-            if (this != hoge)
+            if (this != info)
             {
-                isEnable_ = hoge.isEnable_;
+                isEnable_ = info.isEnable_;
             }
             return this;
         }

@@ -40,16 +40,16 @@ namespace CppRascal
 		/// <summary>
 		/// A dynamic assignment, the assignment of the target value
 		/// </summary>
-		/// <param name="hoge">The value of the substitution destination. More strictly, the value held by the classes</param>
-		internal virtual VideoRendererInfo Assign(VideoRendererInfo hoge)
+		/// <param name="info">The value of the substitution destination. More strictly, the value held by the classes</param>
+		internal virtual VideoRendererInfo Assign(VideoRendererInfo info)
 		{
 			// Copying shares the same native renderer pointer; neither instance owns it
 			// exclusively.
-			if(this != hoge)
+			if(this != info)
 			{
-				videoRendererType_ = hoge.videoRendererType_;
-				renderer_ = hoge.renderer_;
-			} //if(this != hoge)
+				videoRendererType_ = info.videoRendererType_;
+				renderer_ = info.renderer_;
+			} //if(this != info)
 
 			return(this);
 		} // Assign

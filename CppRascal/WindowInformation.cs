@@ -45,13 +45,13 @@ namespace CppRascal
 	    /// <summary>
 	    /// Copies values field by field, so the two rectangles stay independent afterwards.
 	    /// </summary>
-	    public virtual RascalRect Assign(RascalRect hoge)
+	    public virtual RascalRect Assign(RascalRect info)
 	    {
-		    if ( this == hoge ) return this;
-		    left_ = hoge.left_;
-		    top_ = hoge.top_;
-		    right_ = hoge.right_;
-		    bottom_ = hoge.bottom_;
+		    if ( this == info ) return this;
+		    left_ = info.left_;
+		    top_ = info.top_;
+		    right_ = info.right_;
+		    bottom_ = info.bottom_;
 		    return this;
 	    }
     }
