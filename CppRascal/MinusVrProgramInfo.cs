@@ -16,7 +16,7 @@ namespace CppRascal
 	    public ProgramOtherInfoType otherType_;
 	    public string otherInfo_;
 	    /// <summary>
-	    /// Stored as boxed ValueType; Convert hands them to Module1.dc to fill the native date-time
+	    /// Stored as boxed ValueType; Convert hands them to Module1.CopyDateTime to fill the native date-time
 	    /// fields.
 	    /// </summary>
 	    public System.ValueType recordStartTime_;
@@ -72,16 +72,16 @@ namespace CppRascal
 		    // The enum casts to sbyte drop the high bits of any value above 127.
 		    minusVrProgramInfo->characterCode = (sbyte)characterCode_;
 		    // The destination holds 64 characters plus the terminator, according to the size note.
-		    Module1.de( programTitle_, &minusVrProgramInfo->programTitle ); //[64+1]
+		    Module1.CopyProgramTitle( programTitle_, &minusVrProgramInfo->programTitle ); //[64+1]
 		    minusVrProgramInfo->genre = (sbyte)genre_;
-		    Module1.df( genreInfo_, &minusVrProgramInfo->genreInfo ); //[64+1]
+		    Module1.CopyGenreInfo( genreInfo_, &minusVrProgramInfo->genreInfo ); //[64+1]
 		    minusVrProgramInfo->programSource = (sbyte)programSource_;
-		    Module1.dg( sourceInfo_, &minusVrProgramInfo->sourceInfo );	// [128+1]
+		    Module1.CopySourceInfo( sourceInfo_, &minusVrProgramInfo->sourceInfo );	// [128+1]
 		    minusVrProgramInfo->otherType = (sbyte)otherType_;
 		    // The destination holds 256 characters plus the terminator.
-		    Module1.dh( otherInfo_, &minusVrProgramInfo->otherInfo );	// [256+1]
-		    Module1.dc( recordStartTime_, (SDVD_MINUS_VR_DATE_TIME *)&minusVrProgramInfo->recordStartTime );
-		    Module1.dc( recordEndTime_, (SDVD_MINUS_VR_DATE_TIME *)&minusVrProgramInfo->recordEndTime );
+		    Module1.CopyOtherInfo( otherInfo_, &minusVrProgramInfo->otherInfo );	// [256+1]
+		    Module1.CopyDateTime( recordStartTime_, (SDVD_MINUS_VR_DATE_TIME *)&minusVrProgramInfo->recordStartTime );
+		    Module1.CopyDateTime( recordEndTime_, (SDVD_MINUS_VR_DATE_TIME *)&minusVrProgramInfo->recordEndTime );
 
 		    minusVrProgramInfo->playBackTime = playBackTime_;
 		    // Native code stores the flag as an integer: 1 for true, 0 for false.

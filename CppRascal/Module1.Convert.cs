@@ -12,22 +12,22 @@ internal partial class Module1
     /// <summary>
     /// The ANSI copies of the -VR program strings, cut to their 65, 65, 129 and 257 characters.
     /// </summary>
-    internal unsafe static void de(string src, CharArray65* dst)
+    internal unsafe static void CopyProgramTitle(string src, CharArray65* dst)
     {
         NativeConverter.CopyString(src, (sbyte*)dst, sizeof(CharArray65));
     }
 
-    internal unsafe static void df(string src, CharArray65* dst)
+    internal unsafe static void CopyGenreInfo(string src, CharArray65* dst)
     {
         NativeConverter.CopyString(src, (sbyte*)dst, sizeof(CharArray65));
     }
 
-    internal unsafe static void dg(string src, CharArray129* dst)
+    internal unsafe static void CopySourceInfo(string src, CharArray129* dst)
     {
         NativeConverter.CopyString(src, (sbyte*)dst, sizeof(CharArray129));
     }
 
-    internal unsafe static void dh(string src, CharArray257* dst)
+    internal unsafe static void CopyOtherInfo(string src, CharArray257* dst)
     {
         NativeConverter.CopyString(src, (sbyte*)dst, sizeof(CharArray257));
     }
@@ -35,7 +35,7 @@ internal partial class Module1
     /// <summary>
     /// Writes a boxed DateTime into the native date-time.
     /// </summary>
-    internal unsafe static void dc(ValueType src, SDVD_MINUS_VR_DATE_TIME* dst)
+    internal unsafe static void CopyDateTime(ValueType src, SDVD_MINUS_VR_DATE_TIME* dst)
     {
         DateTime time = (DateTime)src;
         dst->year = (ushort)time.Year;
@@ -54,28 +54,27 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CopySettingRange(SSETTING_RANGE* src, List<int> dst)
     {
-        int num = *(int*)src;
-        switch (num)
+        switch (*(int*)src)
         {
         // Kind 1 is a stepped range: start at offset 8, inclusive maximum at offset 12, step at
         // offset 16. For example, start 0, max 10 and step 5 give 0, 5, 10.
         case 1:
         {
-            int num2 = *(int*)((int*)src + 8 / 4);
+            int value = *(int*)((int*)src + 8 / 4);
             // When the start is above the maximum the list stays empty; the do-while would
             // otherwise add the start once.
-            if (num2 <= *(int*)((int*)src + 12 / 4))
+            if (value <= *(int*)((int*)src + 12 / 4))
             {
-                int* ptr = (int*)src + 16 / 4;
+                int* step = (int*)src + 16 / 4;
                 do
                 {
-                    dst.Add(num2);
+                    dst.Add(value);
                     // The step is read again on every pass. A step of zero or less never moves
                     // past the maximum, so the loop does not end, and a sum that wraps past
                     // int.MaxValue starts again from a negative value.
-                    num2 = *ptr + num2;
+                    value = *step + value;
                 }
-                while (num2 <= *(int*)((int*)src + 12 / 4));
+                while (value <= *(int*)((int*)src + 12 / 4));
             }
             break;
         }
@@ -88,12 +87,12 @@ internal partial class Module1
             {
                 // The values begin one byte after the count, so the int pointer is deliberately
                 // unaligned; it must stay byte-based to match the native layout.
-                int* ptr2 = (int*)((byte*)src + 9);
+                int* valuePtr = (int*)((byte*)src + 9);
                 do
                 {
-                    dst.Add(*ptr2);
+                    dst.Add(*valuePtr);
                     i++;
-                    ptr2++;
+                    valuePtr++;
                 }
                 while (i < (int)(*(byte*)((int*)src + 8 / 4)));
             }
@@ -106,12 +105,12 @@ internal partial class Module1
             // A zero count adds nothing and leaves dst unchanged.
             if (((uint)(*(byte*)((int*)src + 8 / 4))) > 0U)
             {
-                int* ptr3 = (int*)((byte*)src + 9);
+                int* valuePtr = (int*)((byte*)src + 9);
                 do
                 {
-                    dst.Add(*ptr3);
+                    dst.Add(*valuePtr);
                     j++;
-                    ptr3++;
+                    valuePtr++;
                 }
                 while (j < (int)(*(byte*)((int*)src + 8 / 4)));
             }
