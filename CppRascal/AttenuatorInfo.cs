@@ -51,10 +51,10 @@ namespace CppRascal
 		{
 			// Unlike the other Assign methods there is no self-check; assigning from the same
 			// instance is harmless because only one bool is copied.
-			bool flag = info.isInOperation_; //同期を取る
-			if(isInOperation_ != flag)
+			bool isInOperation = info.isInOperation_; //同期を取る
+			if(isInOperation_ != isInOperation)
 			{ //動作中
-				isInOperation_ = flag;
+				isInOperation_ = isInOperation;
 			}
 			
 			return(this);

@@ -39,10 +39,10 @@ namespace CppRascal
 		public PlugInInformation()
 		{
 			// All three strings start empty rather than null, so they can be used without checks.
-			var def = "";
-			name_ = def;
-			copyrightName_ = def;
-			version_ = def;
+			var empty = "";
+			name_ = empty;
+			copyrightName_ = empty;
+			version_ = empty;
 		} // コンストラクタ
 
 		/// <summary>

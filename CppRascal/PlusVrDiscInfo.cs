@@ -20,12 +20,11 @@ namespace CppRascal
 		    // stored separately and is not used for the loop.
 		    byte *bytePtr = (byte *)plusVrDiscInfo;
 		    {
-			    SDVD_PVR_TITLE_AUDIO_INFO *p1 = (SDVD_PVR_TITLE_AUDIO_INFO *)(bytePtr + 3);
+			    SDVD_PVR_TITLE_AUDIO_INFO *nativeTitle = (SDVD_PVR_TITLE_AUDIO_INFO *)(bytePtr + 3);
 				    // A single byte caps the loop at 255; the capacity of 99 only presizes the
 				    // list.
-				    for( uint i = 0; i < bytePtr[2]; p1++, i++ ){
-					    SDVD_PVR_TITLE_AUDIO_INFO *hog3 = p1;
-					    titleAudioInfo_.Add( new PlusVrTitleAudioInfo(hog3) );
+				    for( uint i = 0; i < bytePtr[2]; nativeTitle++, i++ ){
+					    titleAudioInfo_.Add( new PlusVrTitleAudioInfo(nativeTitle) );
 				    }
 		    }
 	    }

@@ -62,24 +62,24 @@ namespace CppRascal
             titleButtonRect_ = new Dictionary<uint, List<RascalRect>>();
             //1行当たりのボタン数別に座標情報の配列を初期化する
             // 各組は座標6個(16バイト×6)の後にボタン数(4バイト)が続く100バイト
-            byte* tempNativeInfo = (byte*)nativeInfo + 1232;
+            byte* buttonGroup = (byte*)nativeInfo + 1232;
             // Six groups are read, one for each count from 6 down to 1, each 100 bytes long, so
             // the second group starts at offset 1332.
             for (uint maxButtonCount = 6; maxButtonCount > 0; --maxButtonCount)
             {
                 // The button count sits after the six rectangles at offset 96 in each group. A
                 // count above six would read past the group's rectangles.
-                uint buttonCount = (uint)*(int*)(tempNativeInfo + 96);
+                uint buttonCount = (uint)*(int*)(buttonGroup + 96);
                 List<RascalRect> rectList = new List<RascalRect>();
                 for (uint rectCount = 0; rectCount < buttonCount; ++rectCount)
                 {
                     // Pointer arithmetic on tagRECT steps 16 bytes, so rectangle n is at group
                     // offset n×16.
-                    rectList.Add(new RascalRect((tagRECT*)tempNativeInfo + rectCount));
+                    rectList.Add(new RascalRect((tagRECT*)buttonGroup + rectCount));
                 }
                 // The key is the buttons per row, the loop counter, as the field's summary says.
                 titleButtonRect_.Add(maxButtonCount, rectList);
-                tempNativeInfo += 100;
+                buttonGroup += 100;
             }
         }
 
@@ -149,11 +149,11 @@ namespace CppRascal
             titlePosition_ = new RascalPoint(0, 0);
             // One empty string is shared by all four bitmap names, which is fine since strings do
             // not change.
-            string temp = "";
-            prevButtonFaceBitmap_ = temp;
-            prevButtonMackBitmap_ = temp;
-            nextButtonFaceBitmap_ = temp;
-            nextButtonMackBitmap_ = temp;
+            string empty = "";
+            prevButtonFaceBitmap_ = empty;
+            prevButtonMackBitmap_ = empty;
+            nextButtonFaceBitmap_ = empty;
+            nextButtonMackBitmap_ = empty;
             prevButtonRect_ = new RascalRect(0, 0, 0, 0);
             nextButtonRect_ = new RascalRect(0, 0, 0, 0);
             titleButtonRect_ = new Dictionary<uint, List<RascalRect>>();

@@ -18,16 +18,15 @@ namespace CppRascal
 		    audioInfo_ = new List<PlusVrAudioInfo>(8);
 		    byte *ptr = (byte *)plusVrTitleAudioInfo;
 		    {
-			    SDVD_PVR_TITLE_AUDIO_INFO *p2 = plusVrTitleAudioInfo;
 			    // The audio entries start at byte offset 9 of the native structure, not at a
 			    // field, so the layout has to match exactly.
-			    SDVD_PVR_AUDIO_INFO *p3 = (SDVD_PVR_AUDIO_INFO *)(ptr + 9);
+			    SDVD_PVR_AUDIO_INFO *nativeAudio = (SDVD_PVR_AUDIO_INFO *)(ptr + 9);
 			    // Reads numberOfAvStream entries; the capacity of 8 only presizes the list, so
 			    // more entries are still added.
-			    for( uint i = 0; i < p2->numberOfAvStream; p3++, i++ )
+			    for( uint i = 0; i < plusVrTitleAudioInfo->numberOfAvStream; nativeAudio++, i++ )
 			    {
 				    {
-					    audioInfo_.Add( new PlusVrAudioInfo(p3) );
+					    audioInfo_.Add( new PlusVrAudioInfo(nativeAudio) );
 				    }
 			    }
 		    }

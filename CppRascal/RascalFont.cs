@@ -92,9 +92,9 @@ namespace CppRascal
             quality_ = (FontQuality)nativeFont->quality_;
             // The native byte packs pitch into the low two bits and family into the high four, for
             // example 0x31 gives pitch 0x01 and family 0x30. Bits 2 and 3 are dropped.
-            byte temp = nativeFont->pitchAndFamily_;
-            pitch_ = (FontPitch)(temp & 0x03);
-            family_ = (FontFamily)(temp & 0xf0);
+            byte pitchAndFamily = nativeFont->pitchAndFamily_;
+            pitch_ = (FontPitch)(pitchAndFamily & 0x03);
+            family_ = (FontFamily)(pitchAndFamily & 0xf0);
             // The face name is read up to its first zero, so the native buffer must be terminated.
             name_ = new string(nativeFont->faceName_);
         }

@@ -16,8 +16,7 @@ namespace CppRascal
         /// </summary>
         internal unsafe Vica2Effect(SVICA2_EFFECT* nativeInfo)
         {
-            bool boolResult = nativeInfo->isEnable_ == 0 ? false : true;
-            isEnable_ = boolResult;
+            isEnable_ = nativeInfo->isEnable_ == 0 ? false : true;
         }
 
 

@@ -25,8 +25,7 @@ namespace CppRascal
 			//取得
 			videoRendererType_ = (VideoRendererType)(*(int *)info);
 			// The pointer follows the type and is as wide as the process's pointers.
-			IntPtr rendererPointer = *(IntPtr *)((IntPtr)info + sizeof(int));
-			renderer_ = rendererPointer;
+			renderer_ = *(IntPtr *)((IntPtr)info + sizeof(int));
 		} // コンストラクタ
 
 		/// <summary>
