@@ -29,7 +29,7 @@ namespace CppRascal
 				return(false);
 
 			// The count follows the array address; a count of zero or a negative count adds nothing.
-			for(int i = 0; i < (int)*(int *)((IntPtr)src + IntPtr.Size); i++)
+			for(int i = 0; i < *(int *)((IntPtr)src + IntPtr.Size); i++)
 			{
 				// The array address is read at offset 0, then indexed in 16-byte GUID steps.
 				dst.Add(new RascalGuid((_GUID *)(*(IntPtr *)src) + i).guid_);

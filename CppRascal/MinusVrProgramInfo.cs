@@ -80,8 +80,8 @@ namespace CppRascal
 		    minusVrProgramInfo->otherType = (sbyte)otherType_;
 		    // The destination holds 256 characters plus the terminator.
 		    Module1.CopyOtherInfo( otherInfo_, &minusVrProgramInfo->otherInfo );	// [256+1]
-		    Module1.CopyDateTime( recordStartTime_, (SDVD_MINUS_VR_DATE_TIME *)&minusVrProgramInfo->recordStartTime );
-		    Module1.CopyDateTime( recordEndTime_, (SDVD_MINUS_VR_DATE_TIME *)&minusVrProgramInfo->recordEndTime );
+		    Module1.CopyDateTime( recordStartTime_, &minusVrProgramInfo->recordStartTime );
+		    Module1.CopyDateTime( recordEndTime_, &minusVrProgramInfo->recordEndTime );
 
 		    minusVrProgramInfo->playBackTime = playBackTime_;
 		    // Native code stores the flag as an integer: 1 for true, 0 for false.

@@ -60,10 +60,10 @@ internal partial class Module1
         // offset 16. For example, start 0, max 10 and step 5 give 0, 5, 10.
         case 1:
         {
-            int value = *(int*)((int*)src + 8 / 4);
+            int value = *((int*)src + 8 / 4);
             // When the start is above the maximum the list stays empty; the do-while would
             // otherwise add the start once.
-            if (value <= *(int*)((int*)src + 12 / 4))
+            if (value <= *((int*)src + 12 / 4))
             {
                 int* step = (int*)src + 16 / 4;
                 do
@@ -74,7 +74,7 @@ internal partial class Module1
                     // int.MaxValue starts again from a negative value.
                     value = *step + value;
                 }
-                while (value <= *(int*)((int*)src + 12 / 4));
+                while (value <= *((int*)src + 12 / 4));
             }
             break;
         }
@@ -83,7 +83,7 @@ internal partial class Module1
         case 2:
         {
             int i = 0;
-            if (((uint)(*(byte*)((int*)src + 8 / 4))) > 0U)
+            if (*(byte*)((int*)src + 8 / 4) > 0U)
             {
                 // The values begin one byte after the count, so the int pointer is deliberately
                 // unaligned; it must stay byte-based to match the native layout.
@@ -94,7 +94,7 @@ internal partial class Module1
                     i++;
                     valuePtr++;
                 }
-                while (i < (int)(*(byte*)((int*)src + 8 / 4)));
+                while (i < *(byte*)((int*)src + 8 / 4));
             }
             break;
         }
@@ -103,7 +103,7 @@ internal partial class Module1
         {
             int j = 0;
             // A zero count adds nothing and leaves dst unchanged.
-            if (((uint)(*(byte*)((int*)src + 8 / 4))) > 0U)
+            if (*(byte*)((int*)src + 8 / 4) > 0U)
             {
                 int* valuePtr = (int*)((byte*)src + 9);
                 do
@@ -112,7 +112,7 @@ internal partial class Module1
                     j++;
                     valuePtr++;
                 }
-                while (j < (int)(*(byte*)((int*)src + 8 / 4)));
+                while (j < *(byte*)((int*)src + 8 / 4));
             }
             break;
         }

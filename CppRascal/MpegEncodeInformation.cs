@@ -64,7 +64,7 @@ namespace CppRascal
 			systemPeekBitrate_ = (uint)*(int *)((IntPtr)nativeInfo+sizeof(int));
 			gopSize_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 2);
 			// Only exactly 1 counts as true; any other nonzero byte reads as false.
-			isClosedGop_ = (bool)(((byte)1 == *(byte *)((IntPtr)nativeInfo + sizeof(int) * 3)) ? true : false);
+			isClosedGop_ = (1 == *(byte *)((IntPtr)nativeInfo + sizeof(int) * 3)) ? true : false;
 			// The one-byte closed-GOP flag shifts every later field by one, so videoMode starts at
 			// 13 instead of 16.
 			videoMode_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 3 + sizeof(byte));
@@ -76,7 +76,7 @@ namespace CppRascal
 			audioSamplingRate_ = (uint)*(int *)((IntPtr)nativeInfo + sizeof(int) * 9 + sizeof(byte));
 			// The CRC flag is the final byte, at offset 41 (10 * 4 + 1), giving a 42-byte
 			// structure.
-			audioCrc_ = (bool)(((byte)1 == *(byte *)((IntPtr)nativeInfo + sizeof(int) * 10 + sizeof(byte))) ? true : false);
+			audioCrc_ = (1 == *(byte *)((IntPtr)nativeInfo + sizeof(int) * 10 + sizeof(byte))) ? true : false;
 		} // コンストラクタ
 
 		/// <summary>

@@ -73,7 +73,7 @@ namespace CppRascal
 				systemBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + 4),
 				systemPeekBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + 269),
 				gopSize_ = (uint)*(int *)((IntPtr)nativeInfo + 534),
-				isClosedGop_ = (bool)((1 == *(int *)((IntPtr)nativeInfo + 799)) ? true : false),
+				isClosedGop_ = (1 == *(int *)((IntPtr)nativeInfo + 799)) ? true : false,
 				videoMode_ = (uint)*(int *)((IntPtr)nativeInfo + 1064),
 				videoXResolution_ = (uint)*(int *)((IntPtr)nativeInfo + 1329),
 				videoYResolution_ = (uint)*(int *)((IntPtr)nativeInfo + 1594),
@@ -81,7 +81,7 @@ namespace CppRascal
 				audioOutputMode_ = (uint)*(int *)((IntPtr)nativeInfo + 2124),
 				audioBitrate_ = (uint)*(int *)((IntPtr)nativeInfo + 2389),
 				audioSamplingRate_ = (uint)*(int *)((IntPtr)nativeInfo + 2654),
-				audioCrc_ = (bool)((1 == *(int *)((IntPtr)nativeInfo + 2919)) ? true : false)
+				audioCrc_ = (1 == *(int *)((IntPtr)nativeInfo + 2919)) ? true : false
 			};
 
 			//リストの初期化
