@@ -65,7 +65,7 @@ namespace CppRascal
             byte* buttonGroup = (byte*)nativeInfo + 1232;
             // Six groups are read, one for each count from 6 down to 1, each 100 bytes long, so
             // the second group starts at offset 1332.
-            for (uint maxButtonCount = 6; maxButtonCount > 0; --maxButtonCount)
+            for (uint maxButtonCount = maxButtonCount_; maxButtonCount > 0; --maxButtonCount)
             {
                 // The button count sits after the six rectangles at offset 96 in each group. A
                 // count above six would read past the group's rectangles.
