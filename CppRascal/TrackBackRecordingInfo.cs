@@ -27,11 +27,11 @@ namespace CppRascal
 		/// <summary>
 		/// トラックバック録画の進行を通知するコールバック
 		/// </summary>
-		/// <param name="p0">記録終了時間</param>
-		/// <param name="p1">現在の記録位置</param>
-		/// <param name="p2">引数１</param>
-		/// <param name="p3">引数２</param>
+		/// <param name="recordEndTime">記録終了時間</param>
+		/// <param name="currentPosition">現在の記録位置</param>
+		/// <param name="callbackParam1">引数１</param>
+		/// <param name="callbackParam2">引数２</param>
 		/// <returns>戻り値</returns>
-		public delegate int TrackBackRecordingProgress(Int64 p0, Int64 p1, Int32 p2, Int32 p3);
+		public delegate int TrackBackRecordingProgress(Int64 recordEndTime, Int64 currentPosition, Int32 callbackParam1, Int32 callbackParam2);
 	} // CppRascal.TrackBackRecordingInfo
 } // CppRascal
