@@ -68,13 +68,13 @@ namespace CppRascal
 		    {
 			    *(dst + j) = 0;
 		    }
-		    int chg = 0;
+		    int changeMask = 0;
 		    foreach(KeyValuePair<VideoQualityType, int> pair in src)
 		    {
-			    chg += GetItemBit(pair.Key);
+			    changeMask += GetItemBit(pair.Key);
 			    *(dst + (int)pair.Key) = src[pair.Key];
 		    }
-		    return chg;
+		    return changeMask;
 	    }
 	    static private int GetItemBit(VideoQualityType type)
 	    {
