@@ -506,7 +506,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ShouldRunExitCallbacks()
+	internal static bool NeedsInitialization()
 	{
 		int num;
 		if (Module1.wo() && !Module1.ga)
@@ -539,7 +539,7 @@ internal partial class Module1
 		Module1.IsRegistered = false;
 	}
 
-	internal static void ResetLoadProgress()
+	internal static void ResetRegisterProgress()
 	{
 		Module1.RegisterProgress = Host.Progress.State.Uninitialized;
 	}
@@ -549,17 +549,17 @@ internal partial class Module1
 		Module1.InitProgress = Host.Progress.State.Uninitialized;
 	}
 
-	internal static void ResetRegisterProgress()
+	internal static void ResetUnregisterProgress()
 	{
 		Module1.UnregisterProgress = Host.Progress.State.Uninitialized;
 	}
 
-	internal static void ResetUnregisterProgress()
+	internal static void ResetLoadProgress()
 	{
 		Module1.LoadProgress = Host.Progress.State.Uninitialized;
 	}
 
-	internal unsafe static void OnDefaultDomainInitFailed(Host.LanguageSupport* t)
+	internal unsafe static void InitializeDefaultAppDomain(Host.LanguageSupport* t)
 	{
 		Module1.SetHandleMessage((HandleSlot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.wr();
@@ -600,7 +600,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Runs at most once per domain. The exchange on ExitGuard blocks re-entry, and the final
-	/// decrement of gd decides whether xi also runs.
+	/// decrement of LoadCount decides whether xi also runs.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
@@ -616,7 +616,7 @@ internal partial class Module1
 				}
 				finally
 				{
-					num = Interlocked.Decrement(ref Module1.gd);
+					num = Interlocked.Decrement(ref Module1.LoadCount);
 				}
 				bool flag;
 				if (num == 0)
@@ -648,7 +648,7 @@ internal partial class Module1
 		{
 			try
 			{
-				bool flag = Interlocked.Decrement(ref Module1.gd) == 0;
+				bool flag = Interlocked.Decrement(ref Module1.LoadCount) == 0;
 				Module1.RunAppExitCallback();
 				if (flag)
 				{
@@ -667,8 +667,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The count gd is raised inside a constrained finally block, and flag records that this
-	/// happened. ReleaseOnFailure therefore decrements only when the increment really took place.
+	/// LoadCount is raised inside a constrained finally block, and flag records that this happened.
+	/// ReleaseOnFailure therefore decrements only when the increment really took place.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
@@ -687,7 +687,7 @@ internal partial class Module1
 				}
 				finally
 				{
-					Interlocked.Increment(ref Module1.gd);
+					Interlocked.Increment(ref Module1.LoadCount);
 					flag = true;
 				}
 				Module1.xf(t);
@@ -780,7 +780,7 @@ internal partial class Module1
 	internal static bool HasManagedHandle()
 	{
 		int num;
-		if (Module1.xu() == null)
+		if (Module1.GetManagedHandleTarget() == null)
 		{
 			num = 0;
 		}
@@ -802,7 +802,7 @@ internal partial class Module1
 		{
 			object obj = new object();
 			Module1.ManagedHandle = null;
-			Module1.xt(obj);
+			Module1.SetManagedHandleTarget(obj);
 			Module1.InitDepth = 0;
 		}
 		Module1.InitDepth = checked(Module1.InitDepth + 1);
@@ -819,7 +819,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.HasManagedHandle())
 		{
-			Monitor.Enter(Module1.xu());
+			Monitor.Enter(Module1.GetManagedHandleTarget());
 			result = true;
 		}
 		return result;
@@ -832,7 +832,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.HasManagedHandle())
 		{
-			Monitor.Exit(Module1.xu());
+			Monitor.Exit(Module1.GetManagedHandleTarget());
 			result = true;
 		}
 		return result;
@@ -847,7 +847,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// When the depth reaches zero, xv runs to release what EnsureManagedHandle set up.
+	/// When the depth reaches zero, FreeManagedHandle runs to release what EnsureManagedHandle set
+	/// up.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal static void DecrementInitDepth()
@@ -855,7 +856,7 @@ internal partial class Module1
 		Module1.InitDepth = checked(Module1.InitDepth - 1);
 		if (Module1.InitDepth == 0)
 		{
-			Module1.xv();
+			Module1.FreeManagedHandle();
 		}
 	}
 
@@ -872,9 +873,9 @@ internal partial class Module1
 		if (Module1.InitHandleLock() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(checked((IntPtr)128));
-			Module1.gl = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
-			Module1.gm = Module1.gl;
-			Module1.gk = 32u;
+			Module1.__onexitbegin_m = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size = 32u;
 			num = 1;
 		}
 		return num;
