@@ -1063,7 +1063,7 @@ internal partial class Module1
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.ze(ptr, punk, phr);
+					ptr2 = Module1.ConstructEvvoNor(ptr, punk, phr);
 					flag = true;
 				}
 				else
@@ -1096,7 +1096,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ClearOriginalPlaylist(PX_STREAM_CONFIG.ORG_PLST* t)
 	{
-		std.ByteVector* ptr = (std.ByteVector*)((byte*)t + 1048);
+		std.LongVector* ptr = (std.LongVector*)((byte*)t + 1048);
 		uint num = (uint)(*(int*)((byte*)ptr + 4));
 		if (num != 0u)
 		{
@@ -1131,7 +1131,7 @@ internal partial class Module1
 	/// Vector layout used throughout: word +4 is begin, +8 is end, +12 is the capacity limit. A
 	/// null begin means the vector is empty with no allocation.
 	/// </summary>
-	internal unsafe static void ClearByteVector(std.ByteVector* t)
+	internal unsafe static void ClearLongVector(std.LongVector* t)
 	{
 		uint num = (uint)(*(int*)((byte*)t + 4));
 		if (num != 0u)
@@ -1147,7 +1147,7 @@ internal partial class Module1
 	/// Builds a checked iterator whose first word is the owning container and whose second word is
 	/// the position. The check requires begin &lt;= end.
 	/// </summary>
-	internal unsafe static std.LongStream* CreateLongStreamFromStart(std.ByteVector* t, std.LongStream* va)
+	internal unsafe static std.LongStream* CreateLongStreamFromStart(std.LongVector* t, std.LongStream* va)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 4));
 		*(int*)va = 0;
@@ -1160,7 +1160,7 @@ internal partial class Module1
 		return va;
 	}
 
-	internal unsafe static std.LongStream* CreateLongStreamFromEnd(std.ByteVector* t, std.LongStream* va)
+	internal unsafe static std.LongStream* CreateLongStreamFromEnd(std.LongVector* t, std.LongStream* va)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 8));
 		*(int*)va = 0;
@@ -1209,10 +1209,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Despite the name, this is the element count (end - begin) / 8. Example: begin 0x1000 and end
-	/// 0x1020 gives 4.
+	/// The element count (end - begin) / 8. Example: begin 0x1000 and end 0x1020 gives 4.
 	/// </summary>
-	internal unsafe static uint GetByteVectorCapacity(std.ByteVector* t)
+	internal unsafe static uint GetLongVectorSize(std.LongVector* t)
 	{
 		uint num = (uint)(*(int*)((byte*)t + 4));
 		int num2;
@@ -1232,7 +1231,7 @@ internal partial class Module1
 	/// equal to begin. A zero capacity allocates nothing and returns false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ReserveByteVector(std.ByteVector* t, uint _Capacity)
+	internal unsafe static bool ReserveLongVector(std.LongVector* t, uint _Capacity)
 	{
 		*(int*)((byte*)t + 4) = 0;
 		*(int*)((byte*)t + 8) = 0;
@@ -1245,16 +1244,16 @@ internal partial class Module1
 		// size.
 		if (536870911u < _Capacity)
 		{
-			Module1.adc();
+			Module1.LongVectorTooLong();
 		}
-		long* ptr = Module1.adf((std.NativeValueA*)t, _Capacity);
+		long* ptr = Module1.AllocateLongs((std.LongAllocator*)t, _Capacity);
 		*(int*)((byte*)t + 4) = (int)ptr;
 		*(int*)((byte*)t + 8) = (int)ptr;
 		*(int*)((byte*)t + 12) = (int)(_Capacity * 8u) + (int)ptr;
 		return true;
 	}
 
-	internal unsafe static void ClearByteVectorStorage(std.ByteVector* t)
+	internal unsafe static void ClearLongVectorStorage(std.LongVector* t)
 	{
 		uint num = (uint)(*(int*)((byte*)t + 4));
 		if (num != 0u)
@@ -1270,7 +1269,7 @@ internal partial class Module1
 	/// Writes *_Val into _Count consecutive slots and returns one past the last. A zero count
 	/// writes nothing and returns _Ptr.
 	/// </summary>
-	internal unsafe static long* FillLongRange(std.ByteVector* t, long* _Ptr, uint _Count, long* _Val)
+	internal unsafe static long* FillLongRange(std.LongVector* t, long* _Ptr, uint _Count, long* _Val)
 	{
 		uint num = _Count;
 		long* ptr2 = _Ptr;
@@ -1287,7 +1286,7 @@ internal partial class Module1
 		return (long*)((byte*)_Ptr + (int)(_Count * 8u));
 	}
 
-	internal unsafe static void FreeLongAllocation(std.NativeValueA* t, long* _Ptr, uint __unused)
+	internal unsafe static void FreeLongAllocation(std.LongAllocator* t, long* _Ptr, uint __unused)
 	{
 		Module1.delete(_Ptr);
 	}
@@ -1324,9 +1323,9 @@ internal partial class Module1
 		// 32 bits.
 		if (178956970u < _Capacity)
 		{
-			Module1.adt();
+			Module1.PlayItemVectorTooLong();
 		}
-		PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* ptr = Module1.adv((std.NativeValueB*)t, _Capacity);
+		PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* ptr = Module1.AllocatePlayItems((std.PlayItemAllocator*)t, _Capacity);
 		*(int*)((byte*)t + 4) = (int)ptr;
 		*(int*)((byte*)t + 8) = (int)ptr;
 		*(int*)((byte*)t + 12) = (int)(_Capacity * 24u) + (int)ptr;
@@ -1378,7 +1377,7 @@ internal partial class Module1
 			{
 				do
 				{
-					Module1.abh(ptr);
+					Module1.DestructPlaylist(ptr);
 					ptr = (PX_STREAM_CONFIG.UserPlaylist*)((byte*)ptr + 1096);
 				}
 				while (ptr != ptr2);
@@ -1390,7 +1389,7 @@ internal partial class Module1
 		*(int*)((byte*)t + 12) = 0;
 	}
 
-	internal unsafe static void FreePlayItemAllocation(std.NativeValueB* t, PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* _Ptr, uint __unused)
+	internal unsafe static void FreePlayItemAllocation(std.PlayItemAllocator* t, PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* _Ptr, uint __unused)
 	{
 		Module1.delete((void*)_Ptr);
 	}
@@ -1406,19 +1405,19 @@ internal partial class Module1
 		{
 			do
 			{
-				Module1.abh(ptr);
+				Module1.DestructPlaylist(ptr);
 				ptr = (PX_STREAM_CONFIG.UserPlaylist*)((byte*)ptr + 1096);
 			}
 			while (ptr != _Last);
 		}
 	}
 
-	internal unsafe static void FreePlaylistAllocation(std.NativeValueC* t, PX_STREAM_CONFIG.UserPlaylist* _Ptr, uint __unused)
+	internal unsafe static void FreePlaylistAllocation(std.PlaylistAllocator* t, PX_STREAM_CONFIG.UserPlaylist* _Ptr, uint __unused)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.LongBounds* CreateLongStreamFromStart(std.ByteVector* t, std.LongBounds* va)
+	internal unsafe static std.LongBounds* CreateLongStreamFromStart(std.LongVector* t, std.LongBounds* va)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 4));
 		*(int*)va = 0;
@@ -1431,7 +1430,7 @@ internal partial class Module1
 		return va;
 	}
 
-	internal unsafe static std.LongBounds* CreateLongStreamFromEnd(std.ByteVector* t, std.LongBounds* va)
+	internal unsafe static std.LongBounds* CreateLongStreamFromEnd(std.LongVector* t, std.LongBounds* va)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 8));
 		*(int*)va = 0;
@@ -1486,7 +1485,7 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static long* CopyLongRangeToBuffer(std.ByteVector* t, long* _First, long* _Last, long* _Ptr)
+	internal unsafe static long* CopyLongRangeToBuffer(std.LongVector* t, long* _First, long* _Last, long* _Ptr)
 	{
 		uint num = (uint)(int)((long)_Last - (long)_First >> 3);
 		int num2 = (int)num * 8;
@@ -1520,7 +1519,7 @@ internal partial class Module1
 	/// overlapping part is overwritten and the rest appended. Otherwise the old buffer is freed and
 	/// a fresh one reserved. Self-assignment is a no-op.
 	/// </summary>
-	internal unsafe static std.ByteVector* AssignByteVector(std.ByteVector* t, std.ByteVector* _Right)
+	internal unsafe static std.LongVector* AssignLongVector(std.LongVector* t, std.LongVector* _Right)
 	{
 		if (t != _Right)
 		{
@@ -1535,7 +1534,7 @@ internal partial class Module1
 			// An empty source clears the destination rather than copying zero elements.
 			if (num2 == 0)
 			{
-				Module1.acl(t);
+				Module1.EraseAllLongs(t);
 			}
 			else
 			{
@@ -1579,7 +1578,7 @@ internal partial class Module1
 					{
 						// The first "old size" source elements overwrite existing slots, and the
 						// tail from ptr3 onward is appended after the current end.
-						long* ptr3 = (long*)(Module1.GetByteVectorCapacity(t) * 8u + num);
+						long* ptr3 = (long*)(Module1.GetLongVectorSize(t) * 8u + num);
 						Module1.CopyLongRangeForward((long*)num, ptr3, ptr2);
 						*(int*)((byte*)t + 8) = (int)Module1.CopyLongsToBuffer(t, ptr3, (long*)(*(int*)((byte*)_Right + 8)), (long*)(*(int*)((byte*)t + 8)));
 					}
@@ -1589,9 +1588,9 @@ internal partial class Module1
 						{
 							Module1.delete(ptr2);
 						}
-						// ReserveByteVector zeroes the three pointers first, so after the free
+						// ReserveLongVector zeroes the three pointers first, so after the free
 						// above the vector is never left pointing at released memory.
-						if (Module1.ReserveByteVector(t, Module1.GetByteVectorCapacity(_Right)))
+						if (Module1.ReserveLongVector(t, Module1.GetLongVectorSize(_Right)))
 						{
 							*(int*)((byte*)t + 8) = (int)Module1.CopyLongsToBuffer(t, (long*)(*(int*)((byte*)_Right + 4)), (long*)(*(int*)((byte*)_Right + 8)), (long*)(*(int*)((byte*)t + 4)));
 						}
@@ -1603,7 +1602,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same three-way assignment as AssignByteVector, with elements of 24 bytes instead of 8.
+	/// Same three-way assignment as AssignLongVector, with elements of 24 bytes instead of 8.
 	/// </summary>
 	internal unsafe static std.PlayItemVector* AssignPlayItemVector(std.PlayItemVector* t, std.PlayItemVector* _Right)
 	{
@@ -1619,7 +1618,7 @@ internal partial class Module1
 			}
 			if (num2 == 0)
 			{
-				Module1.aez(t);
+				Module1.EraseAllPlayItems(t);
 			}
 			else
 			{
@@ -1635,7 +1634,7 @@ internal partial class Module1
 				}
 				if ((uint)num2 <= (uint)num4)
 				{
-					Module1.afh((PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)num, ptr, ptr2);
+					Module1.CopyPlayItemRangeForward((PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)num, ptr, ptr2);
 					uint num5 = (uint)(*(int*)((byte*)_Right + 4));
 					int num6;
 					if (num5 == 0u)
@@ -1664,8 +1663,8 @@ internal partial class Module1
 						// The split point is the destination's current count, so existing items
 						// are overwritten and only the remainder is appended.
 						PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* ptr3 = (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(Module1.GetPlayItemCount(t) * 24u + num);
-						Module1.afh((PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)num, ptr3, ptr2);
-						*(int*)((byte*)t + 8) = (int)Module1.afi(t, ptr3, (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)_Right + 8)), (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)t + 8)));
+						Module1.CopyPlayItemRangeForward((PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)num, ptr3, ptr2);
+						*(int*)((byte*)t + 8) = (int)Module1.CopyPlayItemsToBuffer(t, ptr3, (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)_Right + 8)), (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)t + 8)));
 					}
 					else
 					{
@@ -1675,7 +1674,7 @@ internal partial class Module1
 						}
 						if (Module1.ReservePlayItems(t, Module1.GetPlayItemCount(_Right)))
 						{
-							*(int*)((byte*)t + 8) = (int)Module1.afi(t, (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)_Right + 4)), (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)_Right + 8)), (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)t + 4)));
+							*(int*)((byte*)t + 8) = (int)Module1.CopyPlayItemsToBuffer(t, (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)_Right + 4)), (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)_Right + 8)), (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)t + 4)));
 						}
 					}
 				}
@@ -1688,7 +1687,7 @@ internal partial class Module1
 	/// Placement construction. If copying from _Val throws, the matching placement delete runs, and
 	/// that delete is empty, so the caller's storage is never released here.
 	/// </summary>
-	internal unsafe static void ConstructPlaylist(std.NativeValueC* t, PX_STREAM_CONFIG.UserPlaylist* _Ptr, PX_STREAM_CONFIG.UserPlaylist* _Val)
+	internal unsafe static void ConstructPlaylist(std.PlaylistAllocator* t, PX_STREAM_CONFIG.UserPlaylist* _Ptr, PX_STREAM_CONFIG.UserPlaylist* _Val)
 	{
 		PX_STREAM_CONFIG.UserPlaylist* ptr = _Ptr;
 		void* pNewLocation = (void*)_Ptr;
@@ -1701,7 +1700,7 @@ internal partial class Module1
 			}
 			else
 			{
-				Module1.abg(_Ptr, _Val);
+				Module1.CopyConstructPlaylist(_Ptr, _Val);
 				flag = true;
 			}
 		}
@@ -1883,7 +1882,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static long* CopyLongsToBuffer(std.ByteVector* t, long* _First, long* _Last, long* _Ptr)
+	internal unsafe static long* CopyLongsToBuffer(std.LongVector* t, long* _First, long* _Last, long* _Ptr)
 	{
 		uint num = (uint)(int)((long)_Last - (long)_First >> 3);
 		int num2 = (int)num * 8;
@@ -2153,7 +2152,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeMoveDeminerHandle(fa* t)
+	internal unsafe static void FreeMoveDeminerHandle(MoveDeminerHandleSlot* t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2162,7 +2161,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static fa* SetMoveDeminerHandle(fa* t, Ixtevik.TotalTV.Deminer.IMoveDeminer data)
+	internal unsafe static MoveDeminerHandleSlot* SetMoveDeminerHandle(MoveDeminerHandleSlot* t, Ixtevik.TotalTV.Deminer.IMoveDeminer data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2170,7 +2169,7 @@ internal partial class Module1
 		return t;
 	}
 
-	internal unsafe static Ixtevik.TotalTV.Deminer.IMoveDeminer GetMoveDeminerHandle(fa* t)
+	internal unsafe static Ixtevik.TotalTV.Deminer.IMoveDeminer GetMoveDeminerHandle(MoveDeminerHandleSlot* t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2178,7 +2177,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeGraphBuilderHandle(fb* t)
+	internal unsafe static void FreeGraphBuilderHandle(GraphBuilderHandleSlot* t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2187,7 +2186,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static fb* SetGraphBuilderHandle(fb* t, Ixtevik.DShow.IGraphBuilder data)
+	internal unsafe static GraphBuilderHandleSlot* SetGraphBuilderHandle(GraphBuilderHandleSlot* t, Ixtevik.DShow.IGraphBuilder data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2195,7 +2194,7 @@ internal partial class Module1
 		return t;
 	}
 
-	internal unsafe static Ixtevik.DShow.IGraphBuilder GetGraphBuilderHandle(fb* t)
+	internal unsafe static Ixtevik.DShow.IGraphBuilder GetGraphBuilderHandle(GraphBuilderHandleSlot* t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2203,7 +2202,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreePinHandle(fc* t)
+	internal unsafe static void FreePinHandle(PinHandleSlot* t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
@@ -2212,7 +2211,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static fc* SetPinHandle(fc* t, Ixtevik.DShow.IPin data)
+	internal unsafe static PinHandleSlot* SetPinHandle(PinHandleSlot* t, Ixtevik.DShow.IPin data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)t);
 		GCHandle gcHandle = (GCHandle)intPtr;
