@@ -459,7 +459,7 @@ internal partial class Module1
 	internal static bool ShouldSkipCleanup()
 	{
 		int num;
-		if (Module1.__native_dllmain_reason == 4294967295u)
+		if (Module1.__native_dllmain_reason == uint.MaxValue)
 		{
 			num = 0;
 		}
@@ -469,12 +469,12 @@ internal partial class Module1
 		}
 		checked
 		{
-			if ((byte)num == 0)
+			if (num == 0)
 			{
 				return true;
 			}
 			int num2;
-			if (Module1.__native_vcclrit_reason == 4294967295u)
+			if (Module1.__native_vcclrit_reason == uint.MaxValue)
 			{
 				num2 = 0;
 			}
@@ -482,12 +482,12 @@ internal partial class Module1
 			{
 				num2 = 1;
 			}
-			if ((byte)num2 != 0)
+			if (num2 != 0)
 			{
 				return true;
 			}
 			int num3;
-			if ((byte)((Module1.__native_dllmain_reason != 1u) ? 0 : 1) == 0 && (byte)((Module1.__native_dllmain_reason != 0u) ? 0 : 1) == 0)
+			if (((Module1.__native_dllmain_reason != 1u) ? 0 : 1) == 0 && ((Module1.__native_dllmain_reason != 0u) ? 0 : 1) == 0)
 			{
 				num3 = 1;
 			}
@@ -495,7 +495,7 @@ internal partial class Module1
 			{
 				num3 = 0;
 			}
-			return (byte)num3 != 0;
+			return num3 != 0;
 		}
 	}
 
@@ -521,7 +521,7 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		return (byte)num != 0;
+		return num != 0;
 	}
 
 	internal static void ResetDomainUnloading()
@@ -770,7 +770,7 @@ internal partial class Module1
 		if (Module1.ManagedHandle != null)
 		{
 			IntPtr intPtr = new IntPtr(Module1.ManagedHandle);
-			return (ValueType)GCHandle.FromIntPtr(intPtr);
+			return GCHandle.FromIntPtr(intPtr);
 		}
 		return null;
 	}
@@ -788,7 +788,7 @@ internal partial class Module1
 		{
 			num = 1;
 		}
-		return (byte)num != 0;
+		return num != 0;
 	}
 
 	/// <summary>
@@ -868,11 +868,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int num = 0;
-		if (Module1.InitHandleLock() == flag)
+		if (Module1.InitHandleLock())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(checked((IntPtr)128));
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			Module1.__onexitbegin_m = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
 			Module1.__onexitend_m = Module1.__onexitbegin_m;
 			Module1.__exit_list_size = 32u;
@@ -888,10 +887,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (Module1.InitHandleLock() == flag)
+		if (Module1.InitHandleLock())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(checked((IntPtr)128));
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
 			Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
 			Module1.__exit_list_size_app_domain = 32u;
@@ -972,9 +970,9 @@ internal partial class Module1
 			Module1.DestructDebugLogSink(t);
 			if ((va & 1u) != 0u)
 			{
-				Module1.delete((void*)t);
+				Module1.delete(t);
 			}
-			return (void*)t;
+			return t;
 		}
 	}
 
@@ -1076,17 +1074,16 @@ internal partial class Module1
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			// A null result is reported through *phr, so callers must check both the pointer and
 			// the HRESULT.
-			CEvvoNor* ptr3 = ptr2;
-			if (ptr3 == null)
+			if (ptr2 == null)
 			{
 				*phr = -2147024882;
 			}
-			return (CUnknown*)ptr3;
+			return (CUnknown*)ptr2;
 		}
 	}
 
@@ -1391,7 +1388,7 @@ internal partial class Module1
 
 	internal unsafe static void FreePlayItemAllocation(std.PlayItemAllocator* t, PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* _Ptr, uint __unused)
 	{
-		Module1.delete((void*)_Ptr);
+		Module1.delete(_Ptr);
 	}
 
 	/// <summary>
@@ -1414,7 +1411,7 @@ internal partial class Module1
 
 	internal unsafe static void FreePlaylistAllocation(std.PlaylistAllocator* t, PX_STREAM_CONFIG.UserPlaylist* _Ptr, uint __unused)
 	{
-		Module1.delete((void*)_Ptr);
+		Module1.delete(_Ptr);
 	}
 
 	internal unsafe static std.LongBounds* CreateLongStreamFromStart(std.LongVector* t, std.LongBounds* va)
@@ -1670,7 +1667,7 @@ internal partial class Module1
 					{
 						if (ptr2 != null)
 						{
-							Module1.delete((void*)ptr2);
+							Module1.delete(ptr2);
 						}
 						if (Module1.ReservePlayItems(t, Module1.GetPlayItemCount(_Right)))
 						{
@@ -1689,8 +1686,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ConstructPlaylist(std.PlaylistAllocator* t, PX_STREAM_CONFIG.UserPlaylist* _Ptr, PX_STREAM_CONFIG.UserPlaylist* _Val)
 	{
-		PX_STREAM_CONFIG.UserPlaylist* ptr = _Ptr;
-		void* pNewLocation = (void*)_Ptr;
+		void* pNewLocation = _Ptr;
 		bool flag = false;
 		try
 		{
@@ -1708,7 +1704,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				Module1.delete((void*)ptr, pNewLocation);
+				Module1.delete(_Ptr, pNewLocation);
 			}
 		}
 	}
@@ -1867,15 +1863,13 @@ internal partial class Module1
 		int num = (int)((long)_Last - (long)_First >> 3);
 		if (1 < num)
 		{
-			int num2 = num;
-			int num3 = num2 / 2;
+			int num3 = num / 2;
 			if (0 < num3)
 			{
 				do
 				{
 					num3--;
-					long num4 = _First[num3];
-					Module1.PercolateDownLong(_First, num3, num2, num4);
+					Module1.PercolateDownLong(_First, num3, num, _First[num3]);
 				}
 				while (num3 > 0);
 			}
@@ -1909,31 +1903,26 @@ internal partial class Module1
 			Module1.SortThreeLongs((long*)((byte*)_Mid - (int)(num2 * 8u)), _Mid, (long*)((byte*)_Mid + (int)(num2 * 8u)));
 			long* ptr2 = (long*)((byte*)_Last - (int)(num2 * 8u));
 			Module1.SortThreeLongs((long*)((byte*)_Last - num3), ptr2, _Last);
-			long* ptr3 = ptr2;
-			long* ptr4 = ptr;
 			long num4 = *_Mid;
-			long num5 = *ptr4;
+			long num5 = *ptr;
 			if (num4 < num5)
 			{
-				long num6 = num4;
 				*_Mid = num5;
-				*ptr4 = num6;
+				*ptr = num4;
 			}
-			long num7 = *ptr3;
+			long num7 = *ptr2;
 			long num8 = *_Mid;
 			if (num7 < num8)
 			{
-				long num9 = num7;
-				*ptr3 = num8;
-				*_Mid = num9;
+				*ptr2 = num8;
+				*_Mid = num7;
 			}
 			long num10 = *_Mid;
-			long num11 = *ptr4;
+			long num11 = *ptr;
 			if (num10 < num11)
 			{
-				long num12 = num10;
 				*_Mid = num11;
-				*ptr4 = num12;
+				*ptr = num10;
 			}
 		}
 		else
@@ -1942,25 +1931,22 @@ internal partial class Module1
 			long num14 = *_First;
 			if (num13 < num14)
 			{
-				long num15 = num13;
 				*_Mid = num14;
-				*_First = num15;
+				*_First = num13;
 			}
 			long num16 = *_Last;
 			long num17 = *_Mid;
 			if (num16 < num17)
 			{
-				long num18 = num16;
 				*_Last = num17;
-				*_Mid = num18;
+				*_Mid = num16;
 			}
 			long num19 = *_Mid;
 			long num20 = *_First;
 			if (num19 < num20)
 			{
-				long num21 = num19;
 				*_Mid = num20;
-				*_First = num21;
+				*_First = num19;
 			}
 		}
 	}
@@ -2022,9 +2008,8 @@ internal partial class Module1
 					}
 					else
 					{
-						long* ptr3 = ptr - 1;
-						long* ptr4 = ptr3;
-						long num4 = *ptr3;
+						long* ptr4 = ptr - 1;
+						long num4 = *ptr4;
 						if (num < num4)
 						{
 							long num5 = num4;
@@ -2055,25 +2040,22 @@ internal partial class Module1
 		long num2 = *_First;
 		if (num < num2)
 		{
-			long num3 = num;
 			*_Mid = num2;
-			*_First = num3;
+			*_First = num;
 		}
 		long num4 = *_Last;
 		long num5 = *_Mid;
 		if (num4 < num5)
 		{
-			long num6 = num4;
 			*_Last = num5;
-			*_Mid = num6;
+			*_Mid = num4;
 		}
 		long num7 = *_Mid;
 		long num8 = *_First;
 		if (num7 < num8)
 		{
-			long num9 = num7;
 			*_Mid = num8;
-			*_First = num9;
+			*_First = num7;
 		}
 	}
 
