@@ -960,15 +960,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The low bit of va selects whether the memory is freed after destruction, so the same routine
-	/// serves stack and heap objects.
+	/// The low bit of flags selects whether the memory is freed after destruction, so the same
+	/// routine serves stack and heap objects.
 	/// </summary>
-	internal unsafe static void* DeleteDebugLogSink(CDebugLogSink* t, uint va)
+	internal unsafe static void* DeleteDebugLogSink(CDebugLogSink* t, uint flags)
 	{
 		checked
 		{
 			Module1.DestructDebugLogSink(t);
-			if ((va & 1u) != 0u)
+			if ((flags & 1u) != 0u)
 			{
 				Module1.delete(t);
 			}
@@ -1020,7 +1020,7 @@ internal partial class Module1
 	/// Destruction targets the base subobject 4 bytes in. A null pointer stays null rather than
 	/// being turned into 4.
 	/// </summary>
-	internal unsafe static void ReleaseUnknown(CUnknown* t)
+	internal unsafe static void DestructUnknown(CUnknown* t)
 	{
 		CUnknown* ptr;
 		if (t != null)
@@ -1104,7 +1104,7 @@ internal partial class Module1
 		*(int*)((byte*)ptr + 12) = 0;
 	}
 
-	internal unsafe static void ThrowHrError(Errors.__l21.HRError* t)
+	internal unsafe static void DestructHrError(Errors.__l21.HRError* t)
 	{
 		Module1.DestructException((std.exception*)t);
 	}
@@ -1144,30 +1144,30 @@ internal partial class Module1
 	/// Builds a checked iterator whose first word is the owning container and whose second word is
 	/// the position. The check requires begin &lt;= end.
 	/// </summary>
-	internal unsafe static std.LongStream* CreateLongStreamFromStart(std.LongVector* t, std.LongStream* va)
+	internal unsafe static std.LongStream* CreateLongStreamFromStart(std.LongVector* t, std.LongStream* result)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 4));
-		*(int*)va = 0;
+		*(int*)result = 0;
 		if (!((uint)ptr <= (uint)(*(int*)((byte*)t + 8))))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		*(int*)va = (int)t;
-		*(int*)((byte*)va + 4) = (int)ptr;
-		return va;
+		*(int*)result = (int)t;
+		*(int*)((byte*)result + 4) = (int)ptr;
+		return result;
 	}
 
-	internal unsafe static std.LongStream* CreateLongStreamFromEnd(std.LongVector* t, std.LongStream* va)
+	internal unsafe static std.LongStream* CreateLongStreamFromEnd(std.LongVector* t, std.LongStream* result)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 8));
-		*(int*)va = 0;
+		*(int*)result = 0;
 		if (!((uint)(*(int*)((byte*)t + 4)) <= (uint)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		*(int*)va = (int)t;
-		*(int*)((byte*)va + 4) = (int)ptr;
-		return va;
+		*(int*)result = (int)t;
+		*(int*)((byte*)result + 4) = (int)ptr;
+		return result;
 	}
 
 	internal unsafe static void ClearPlayItemVector(std.PlayItemVector* t)
@@ -1414,56 +1414,56 @@ internal partial class Module1
 		Module1.delete(_Ptr);
 	}
 
-	internal unsafe static std.LongBounds* CreateLongStreamFromStart(std.LongVector* t, std.LongBounds* va)
+	internal unsafe static std.LongBounds* CreateLongStreamFromStart(std.LongVector* t, std.LongBounds* result)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 4));
-		*(int*)va = 0;
+		*(int*)result = 0;
 		if (!((uint)ptr <= (uint)(*(int*)((byte*)t + 8))))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		*(int*)va = (int)t;
-		*(int*)((byte*)va + 4) = (int)ptr;
-		return va;
+		*(int*)result = (int)t;
+		*(int*)((byte*)result + 4) = (int)ptr;
+		return result;
 	}
 
-	internal unsafe static std.LongBounds* CreateLongStreamFromEnd(std.LongVector* t, std.LongBounds* va)
+	internal unsafe static std.LongBounds* CreateLongStreamFromEnd(std.LongVector* t, std.LongBounds* result)
 	{
 		long* ptr = (long*)(*(int*)((byte*)t + 8));
-		*(int*)va = 0;
+		*(int*)result = 0;
 		if (!((uint)(*(int*)((byte*)t + 4)) <= (uint)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		*(int*)va = (int)t;
-		*(int*)((byte*)va + 4) = (int)ptr;
-		return va;
+		*(int*)result = (int)t;
+		*(int*)((byte*)result + 4) = (int)ptr;
+		return result;
 	}
 
-	internal unsafe static std.PlayItemRange* CreatePlayItemRangeFromStart(std.PlayItemVector* t, std.PlayItemRange* va)
+	internal unsafe static std.PlayItemRange* CreatePlayItemRangeFromStart(std.PlayItemVector* t, std.PlayItemRange* result)
 	{
 		PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* ptr = (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)t + 4));
-		*(int*)va = 0;
+		*(int*)result = 0;
 		if (!((uint)ptr <= (uint)(*(int*)((byte*)t + 8))))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		*(int*)va = (int)t;
-		*(int*)((byte*)va + 4) = (int)ptr;
-		return va;
+		*(int*)result = (int)t;
+		*(int*)((byte*)result + 4) = (int)ptr;
+		return result;
 	}
 
-	internal unsafe static std.PlayItemRange* CreatePlayItemRangeFromEnd(std.PlayItemVector* t, std.PlayItemRange* va)
+	internal unsafe static std.PlayItemRange* CreatePlayItemRangeFromEnd(std.PlayItemVector* t, std.PlayItemRange* result)
 	{
 		PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM* ptr = (PX_STREAM_CONFIG.UserPlaylist.PLAY_ITEM*)(*(int*)((byte*)t + 8));
-		*(int*)va = 0;
+		*(int*)result = 0;
 		if (!((uint)(*(int*)((byte*)t + 4)) <= (uint)ptr))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		*(int*)va = (int)t;
-		*(int*)((byte*)va + 4) = (int)ptr;
-		return va;
+		*(int*)result = (int)t;
+		*(int*)((byte*)result + 4) = (int)ptr;
+		return result;
 	}
 
 	/// <summary>
@@ -1858,7 +1858,7 @@ internal partial class Module1
 	/// Builds a max-heap in place, sifting each parent down from n/2-1 to 0. Ranges of 0 or 1
 	/// element are left untouched.
 	/// </summary>
-	internal unsafe static void HeapSortLongs(long* _First, long* _Last)
+	internal unsafe static void MakeLongHeap(long* _First, long* _Last)
 	{
 		int num = (int)((long)_Last - (long)_First >> 3);
 		if (1 < num)
