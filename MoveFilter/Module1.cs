@@ -51,12 +51,12 @@ internal partial class Module1
 	[DllImport("MSVCR80.dll", CallingConvention=CallingConvention.Cdecl, EntryPoint="_encode_pointer")]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void* _encode_pointer(void* p0);
+	public unsafe static extern void* _encode_pointer(void* ptr);
 
 	[DllImport("MSVCR80.dll", CallingConvention=CallingConvention.Cdecl, EntryPoint="_decode_pointer")]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void* _decode_pointer(void* p0);
+	public unsafe static extern void* _decode_pointer(void* ptr);
 
 	[DllImport("MSVCR80.dll", CallingConvention=CallingConvention.Cdecl, EntryPoint="_encoded_null")]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -69,7 +69,7 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static void _amsg_exit(int p0);
+	public extern static void _amsg_exit(int rterrnum);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -77,15 +77,15 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static void Sleep(uint p0);
+	public extern static void Sleep(uint dwMilliseconds);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static void LogMessageWithException(string p0, Exception p1);
+	public extern static void LogMessageWithException(string message, Exception innerException);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static void LogMessage(string p0);
+	public extern static void LogMessage(string message);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -93,11 +93,11 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static void CombineExceptions(Exception p0, Exception p1);
+	public extern static void CombineExceptions(Exception innerException, Exception nestedException);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static void RegisterUnloadHandler(EventHandler p0);
+	public extern static void RegisterUnloadHandler(EventHandler handler);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -109,7 +109,7 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+	public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* pExPtrs);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -121,7 +121,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructDebugLogSink(CDebugLogSink* p0);
+	public unsafe extern static void DestructDebugLogSink(CDebugLogSink* sink);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -129,7 +129,7 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void* @new(uint p0);
+	public unsafe extern static void* @new(uint size);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -137,47 +137,47 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int __CxxDetectRethrow(void* p0);
+	public unsafe extern static int __CxxDetectRethrow(void* pExceptionPointers);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int CloseHandle(void* p0);
+	public unsafe extern static int CloseHandle(void* hObject);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void OutputDebugStringA(sbyte* p0);
+	public unsafe extern static void OutputDebugStringA(sbyte* lpOutputString);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
+	public unsafe extern static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static HINSTANCE__* GetModuleHandleA(sbyte* p0);
+	public unsafe extern static HINSTANCE__* GetModuleHandleA(sbyte* lpModuleName);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetModuleFileNameA(HINSTANCE__* p0, sbyte* p1, uint p2);
+	public unsafe extern static uint GetModuleFileNameA(HINSTANCE__* hModule, sbyte* lpFilename, uint nSize);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+	public unsafe extern static void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static sbyte* FindLastChar(sbyte* p0, int p1);
+	public unsafe extern static sbyte* FindLastChar(sbyte* str, int c);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
+	public unsafe extern static void EnterCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
+	public unsafe extern static void __CxxUnregisterExceptionObject(void* pStorage, int bRethrow);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void delete(void* p0);
+	public unsafe extern static void delete(void* block);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -185,39 +185,39 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+	public unsafe extern static int strcpy_s(sbyte* strDestination, uint numberOfElements, sbyte* strSource);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+	public unsafe extern static int __CxxExceptionFilter(void* pExceptionPointers, void* pType, int adjectives, void* pBuildObj);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, sbyte* p3);
+	public unsafe extern static int vsprintf_s(sbyte* buffer, uint numberOfElements, sbyte* format, sbyte* argptr);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
+	public unsafe extern static void LeaveCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int vswprintf_s(char* p0, uint p1, char* p2, sbyte* p3);
+	public unsafe extern static int vswprintf_s(char* buffer, uint numberOfElements, char* format, sbyte* argptr);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetPrivateProfileIntA(sbyte* p0, sbyte* p1, int p2, sbyte* p3);
+	public unsafe extern static uint GetPrivateProfileIntA(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void InitializeCriticalSection(_RTL_CRITICAL_SECTION* p0);
+	public unsafe extern static void InitializeCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
+	public unsafe extern static int __CxxRegisterExceptionObject(void* pExceptionPointers, void* pStorage);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void OutputDebugStringW(char* p0);
+	public unsafe extern static void OutputDebugStringW(char* lpOutputString);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -229,59 +229,59 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructAutoLog(Logging.AutoLog* p0);
+	public unsafe extern static void DestructAutoLog(Logging.AutoLog* log);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void* DeleteMoveFilter(CPxMoveFilter* p0, uint p1);
+	public unsafe extern static void* DeleteMoveFilter(CPxMoveFilter* filter, uint flags);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.NarrowString* ConstructNarrowString(std.NarrowString* p0, sbyte* p1);
+	public unsafe extern static std.NarrowString* ConstructNarrowString(std.NarrowString* str, sbyte* text);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.NarrowString* ConstructNarrowString(std.NarrowString* p0, std.NarrowString* p1);
+	public unsafe extern static std.NarrowString* ConstructNarrowString(std.NarrowString* str, std.NarrowString* source);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructNarrowString(std.NarrowString* p0);
+	public unsafe extern static void DestructNarrowString(std.NarrowString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static sbyte* GetNarrowStringChars(std.NarrowString* p0);
+	public unsafe extern static sbyte* GetNarrowStringChars(std.NarrowString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.WideString* ConstructWideString(std.WideString* p0);
+	public unsafe extern static std.WideString* ConstructWideString(std.WideString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructWideString(std.WideString* p0);
+	public unsafe extern static void DestructWideString(std.WideString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.WideString* AssignWideString(std.WideString* p0, char* p1);
+	public unsafe extern static std.WideString* AssignWideString(std.WideString* str, char* text);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static char* GetWideStringCharAt(std.WideString* p0, uint p1);
+	public unsafe extern static char* GetWideStringCharAt(std.WideString* str, uint index);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static char* GetWideStringChars(std.WideString* p0);
+	public unsafe extern static char* GetWideStringChars(std.WideString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetWideStringLength(std.WideString* p0);
+	public unsafe extern static uint GetWideStringLength(std.WideString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void SetWideStringLength(std.WideString* p0, uint p1);
+	public unsafe extern static void SetWideStringLength(std.WideString* str, uint length);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int strncpy_s(sbyte* p0, uint p1, sbyte* p2, uint p3);
+	public unsafe extern static int strncpy_s(sbyte* strDest, uint numberOfElements, sbyte* strSource, uint count);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -289,43 +289,43 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static CPxMoveFilter* ConstructMoveFilter(CPxMoveFilter* p0, IUnknown* p1, IPxProxyResolver* p2, int* p3);
+	public unsafe extern static CPxMoveFilter* ConstructMoveFilter(CPxMoveFilter* filter, IUnknown* punk, IPxProxyResolver* resolver, int* phr);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructMoveFilter(CPxMoveFilter* p0);
+	public unsafe extern static void DestructMoveFilter(CPxMoveFilter* filter);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static CBasePin* GetMoveFilterPin(CPxMoveFilter* p0, int p1);
+	public unsafe extern static CBasePin* GetMoveFilterPin(CPxMoveFilter* filter, int n);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int GetMoveFilterPinCount(CPxMoveFilter* p0);
+	public unsafe extern static int GetMoveFilterPinCount(CPxMoveFilter* filter);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int MoveFilterQueryInterface(CPxMoveFilter* p0, _GUID* p1, void** p2);
+	public unsafe extern static int MoveFilterQueryInterface(CPxMoveFilter* filter, _GUID* riid, void** ppv);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int DllEntryPoint(HINSTANCE__* p0, uint p1, void* p2);
+	public unsafe extern static int DllEntryPoint(HINSTANCE__* hInstance, uint ulReason, void* pv);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int RunBaseFilter(CBaseFilter* p0, CRefTime* p1);
+	public unsafe extern static int RunBaseFilter(CBaseFilter* filter, CRefTime* start);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int PauseBaseFilter(CBaseFilter* p0);
+	public unsafe extern static int PauseBaseFilter(CBaseFilter* filter);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
+	public unsafe extern static int MultiByteToWideChar(uint CodePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, char* lpWideCharStr, int cchWideChar);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void FreeNativeMemory(void* p0);
+	public unsafe extern static void FreeNativeMemory(void* block);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -333,15 +333,15 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetFileAttributesA(sbyte* p0);
+	public unsafe extern static uint GetFileAttributesA(sbyte* lpFileName);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int TerminateThread(void* p0, uint p1);
+	public unsafe extern static int TerminateThread(void* hThread, uint dwExitCode);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructBaseObject(CBaseObject* p0);
+	public unsafe extern static void DestructBaseObject(CBaseObject* obj);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -349,51 +349,51 @@ internal partial class Module1
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint WaitForSingleObject(void* p0, uint p1);
+	public unsafe extern static uint WaitForSingleObject(void* hHandle, uint dwMilliseconds);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static CUnknown* ConstructUnknown(CUnknown* p0, char* p1, IUnknown* p2);
+	public unsafe extern static CUnknown* ConstructUnknown(CUnknown* unknown, char* pName, IUnknown* punk);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int UnknownQueryInterface(CUnknown* p0, _GUID* p1, void** p2);
+	public unsafe extern static int UnknownQueryInterface(CUnknown* unknown, _GUID* riid, void** ppv);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint UnknownAddRef(CUnknown* p0);
+	public unsafe extern static uint UnknownAddRef(CUnknown* unknown);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint UnknownRelease(CUnknown* p0);
+	public unsafe extern static uint UnknownRelease(CUnknown* unknown);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.exception* ConstructException(std.exception* p0, std.exception* p1);
+	public unsafe extern static std.exception* ConstructException(std.exception* exception, std.exception* source);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.exception* ConstructException(std.exception* p0, sbyte** p1);
+	public unsafe extern static std.exception* ConstructException(std.exception* exception, sbyte** message);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.exception* ConstructException(std.exception* p0);
+	public unsafe extern static std.exception* ConstructException(std.exception* exception);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestructException(std.exception* p0);
+	public unsafe extern static void DestructException(std.exception* exception);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static sbyte* GetExceptionMessage(std.exception* p0);
+	public unsafe extern static sbyte* GetExceptionMessage(std.exception* exception);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static int AMovieDllRegisterServer2(int p0);
+	public extern static int AMovieDllRegisterServer2(int bRegister);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int memmove_s(void* p0, uint p1, void* p2, uint p3);
+	public unsafe extern static int memmove_s(void* dest, uint numberOfElements, void* src, uint count);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -401,55 +401,55 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DeleteMediaType(_AMMediaType* p0);
+	public unsafe extern static void DeleteMediaType(_AMMediaType* pmt);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int CoCreateInstance(_GUID* p0, IUnknown* p1, uint p2, _GUID* p3, void** p4);
+	public unsafe extern static int CoCreateInstance(_GUID* rclsid, IUnknown* pUnkOuter, uint dwClsContext, _GUID* riid, void** ppv);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.WideString* ConstructWideString(std.WideString* p0, char* p1);
+	public unsafe extern static std.WideString* ConstructWideString(std.WideString* str, char* text);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.WideString* AppendWideString(std.WideString* p0, char* p1);
+	public unsafe extern static std.WideString* AppendWideString(std.WideString* str, char* text);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int FindNextFileW(void* p0, _WIN32_FIND_DATAW* p1);
+	public unsafe extern static int FindNextFileW(void* hFindFile, _WIN32_FIND_DATAW* lpFindFileData);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static int FindClose(void* p0);
+	public unsafe extern static int FindClose(void* hFindFile);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void* FindFirstFileW(char* p0, _WIN32_FIND_DATAW* p1);
+	public unsafe extern static void* FindFirstFileW(char* lpFileName, _WIN32_FIND_DATAW* lpFindFileData);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.WideString* ConstructWideString(std.WideString* p0, std.WideString* p1);
+	public unsafe extern static std.WideString* ConstructWideString(std.WideString* str, std.WideString* source);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.WideString* AssignWideStringText(std.WideString* p0, char* p1);
+	public unsafe extern static std.WideString* AssignWideStringText(std.WideString* str, char* text);
 
 	[DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetWideStringSize(std.WideString* p0);
+	public unsafe extern static uint GetWideStringSize(std.WideString* str);
 
 	[DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public extern static ushort towupper(ushort p0);
+	public extern static ushort towupper(ushort c);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetPrivateProfileIntW(char* p0, char* p1, int p2, char* p3);
+	public unsafe extern static uint GetPrivateProfileIntW(char* lpAppName, char* lpKeyName, int nDefault, char* lpFileName);
 
 	[DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static uint GetPrivateProfileStringW(char* p0, char* p1, char* p2, char* p3, uint p4, char* p5);
+	public unsafe extern static uint GetPrivateProfileStringW(char* lpAppName, char* lpKeyName, char* lpDefault, char* lpReturnedString, uint nSize, char* lpFileName);
 
 	/// <summary>
 	/// Returns true when native DllMain has not recorded a reason, when a vcclrit reason is
