@@ -239,8 +239,7 @@ namespace Ixtevik.MoveSDK
 		E_EXCEED_MAX_PLAYITEM = unchecked((int)0x80043A9BL),
 		E_EXCEED_MAX_PLAYLIST = unchecked((int)0x80043A9AL),
 		/// <summary>
-		/// The E_KS_ codes form a separate block from 0x80043A04 down to 0x80043A01. Any new code
-		/// added to this range must not reuse one of these values.
+		/// The E_KS_ codes form a separate block from 0x80043A04 down to 0x80043A01.
 		/// </summary>
 		E_KS_SUPPORT_EXPIRED = unchecked((int)0x80043A04L),
 		E_KS_FAILED_TO_CONNECT = unchecked((int)0x80043A03L),
@@ -248,20 +247,19 @@ namespace Ixtevik.MoveSDK
 		E_KS_SERVER_KEY_EMPTY = unchecked((int)0x80043A01L),
 		/// <summary>
 		/// The _LOCAL variants sit exactly 0x10 above their counterparts, so 0x8004269C pairs with
-		/// 0x8004268C. Keep that spacing if more paired codes are added.
+		/// 0x8004268C.
 		/// </summary>
 		E_CPRM_KEY_REVOKED_LOCAL = unchecked((int)0x8004269CL),
 		E_AACS_KEY_REVOKED_LOCAL = unchecked((int)0x8004269BL),
 		/// <summary>
 		/// The WILL_EXPIRED values are one lower than the EXPIRED values (0x...96 against 0x...97),
-		/// so the members are not listed in numeric order. Test these codes by name, never by range
-		/// or ordering.
+		/// so the members are not listed in numeric order.
 		/// </summary>
 		E_AACS_WILL_EXPIRED_LOCAL = unchecked((int)0x80042696L),
 		E_AACS_EXPIRED_LOCAL = unchecked((int)0x80042697L),
 		/// <summary>
 		/// E_CPRM_INIT_FAIL continues the 0x80043Axx block even though it is declared among the key
-		/// codes. Do not assume each block is contiguous in the source.
+		/// codes.
 		/// </summary>
 		E_CPRM_INIT_FAIL = unchecked((int)0x80043A99L),
 		E_CPRM_KEY_REVOKED = unchecked((int)0x8004268CL),
@@ -269,9 +267,7 @@ namespace Ixtevik.MoveSDK
 		E_AACS_WILL_EXPIRED = unchecked((int)0x80042686L),
 		E_AACS_EXPIRED = unchecked((int)0x80042687L),
 		/// <summary>
-		/// E_AACS_INIT_FAIL (0x80042685) is the lowest value in the key-related group. None of
-		/// these codes may equal another member, because switch statements over this enum would
-		/// then fail to compile.
+		/// E_AACS_INIT_FAIL (0x80042685) is the lowest value in the key-related group.
 		/// </summary>
 		E_AACS_INIT_FAIL = unchecked((int)0x80042685L),
 	}
