@@ -10,7 +10,8 @@ using CppRascal;
 internal partial class Module1
 {
     /// <summary>
-    /// The ANSI copies of the -VR program strings, cut to their 65, 65, 129 and 257 characters.
+    /// The ANSI copies of the -VR program strings, cut to fit their 65-, 65-, 129- and 257-byte
+    /// buffers.
     /// </summary>
     internal unsafe static void CopyProgramTitle(string src, CharArray65* dst)
     {

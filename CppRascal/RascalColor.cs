@@ -44,10 +44,10 @@ namespace CppRascal
 	    }
 
 	    /// <summary>
-	    /// Hides the base Assign instead of overriding it, so a call through a RascalColor
+	    /// Overloads the base Assign instead of overriding it, so a call through a RascalColor
 	    /// reference skips copying transparency.
 	    /// </summary>
-	    new internal virtual RascalTransparencyColor Assign(RascalTransparencyColor info)
+	    internal virtual RascalTransparencyColor Assign(RascalTransparencyColor info)
 	    {
 		    if ( this == info ) return this;
 		    base.Assign( info );
